@@ -410,7 +410,8 @@ namespace ComponentesGraficosWPF
                 etiqueta = etiquetas[i][j][0].ToString();
                 etiquetaGlyph.FontUri = new Uri(@"C:\WINDOWS\Fonts\ARIAL.TTF");
                 etiquetaGlyph.FontRenderingEmSize = 20;
-                etiquetaGlyph.Fill = System.Windows.Media.Brushes.Black;
+                etiquetaGlyph.Fill = new SolidColorBrush(fontColor);
+                etiquetaGlyph.StyleSimulations = (bold ? StyleSimulations.BoldSimulation : StyleSimulations.None) | (italic ? StyleSimulations.ItalicSimulation : StyleSimulations.None);
                 etiquetaGlyph.OriginX = centro.X;
                 etiquetaGlyph.OriginY = centro.Y;
                 etiquetaGlyph.Tag = "Label;" + i + ";" + j;
@@ -483,7 +484,8 @@ namespace ComponentesGraficosWPF
                 etiqueta = etiquetasAños[i][j][0].ToString();
                 etiquetaGlyph.FontUri = new Uri(@"C:\WINDOWS\Fonts\ARIAL.TTF");
                 etiquetaGlyph.FontRenderingEmSize = 20;
-                etiquetaGlyph.Fill = System.Windows.Media.Brushes.Blue;
+                etiquetaGlyph.Fill = new SolidColorBrush(fontColor);
+                etiquetaGlyph.StyleSimulations = (bold ? StyleSimulations.BoldSimulation : StyleSimulations.None) | (italic ? StyleSimulations.ItalicSimulation : StyleSimulations.None);
                 etiquetaGlyph.OriginX = centro.X;
                 etiquetaGlyph.OriginY = centro.Y;
                 etiquetaGlyph.UnicodeString = etiqueta;

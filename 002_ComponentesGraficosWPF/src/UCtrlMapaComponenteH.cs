@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using System.Windows.Media;
 using System.Collections;
+using ComponentesGraficosWPF.Labels;
 
 namespace ComponentesGraficosWPF
 {
@@ -15,14 +16,15 @@ namespace ComponentesGraficosWPF
 	public class UCtrlMapaComponenteH : System.Windows.Forms.UserControl
 	{
 		double valorMaximo, valorMinimo, valorMedio;
-		private System.Windows.Media.Color[][] colores;
 		private ArrayList[][] EtiquetasXNeurona, EtiquetasAñosXNeurona;
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.ColorDialog colorDialog;
-		private System.Windows.Forms.Integration.ElementHost elementHost2;
-		private ComponentesGraficosWPF.UCtrlBarraComponentes uCtrlBarraComponentes1;
-		private System.Windows.Forms.Integration.ElementHost elementHost1;
-		private ComponentesGraficosWPF.UCtrlMallaHexagonal uCtrlMallaHexagonal1;
+		// Plain panels where the ElementHosts of the grid and of the colour bar go when the grid is
+		// first used (creaMalla): no field holds a WPF type, so this control can be created where
+		// WPF is missing (Mono), and only drawing fails there.
+		private System.Windows.Forms.Panel elementHost2;
+		private System.Windows.Forms.Panel elementHost1;
+		private object malla;
 		private System.Windows.Forms.Label lbMax;
 		private System.Windows.Forms.Label lbMin;
 		private System.Windows.Forms.Label lbNombreComponente;
@@ -35,6 +37,43 @@ namespace ComponentesGraficosWPF
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
         private System.Windows.Forms.ToolStripMenuItem drawYearsToolStripMenuItem;
         private String nombreComponente = "No name";
+
+		/// <summary>
+		/// The grid drawn now, made on first use.
+		/// </summary>
+		protected UCtrlMallaHexagonal uCtrlMallaHexagonal1
+		{
+			get
+			{
+				if (malla == null)
+					creaMalla();
+				return (UCtrlMallaHexagonal)malla;
+			}
+		}
+
+		/// <summary>
+		/// Puts a new grid in the host, since a grid keeps the colours and the size of its first
+		/// drawing; the hosts and the colour bar are made the first time. Labels given to a
+		/// constructor pass to every new grid.
+		/// </summary>
+		protected virtual void creaMalla()
+		{
+			if (malla == null)
+			{
+				ElementHost host = new ElementHost();
+				host.Dock = DockStyle.Fill;
+				host.Child = new UCtrlBarraComponentes();
+				elementHost2.Controls.Add(host);
+				host = new ElementHost();
+				host.Dock = DockStyle.Fill;
+				elementHost1.Controls.Add(host);
+			}
+			UCtrlMallaHexagonal nueva = new UCtrlMallaHexagonal();
+			nueva.Etiquetas = EtiquetasXNeurona;
+			nueva.EtiquetasAños = EtiquetasAñosXNeurona;
+			((ElementHost)elementHost1.Controls[0]).Child = nueva;
+			malla = nueva;
+		}
 
 		public UCtrlMapaComponenteH()
 		{
@@ -117,13 +156,41 @@ namespace ComponentesGraficosWPF
 		}
 
 		/// <summary>
+		/// Applies the font style, colour and visibility of the last label set to the grid and
+		/// redraws it. The grid has one label style, and the last set loaded holds the labels now
+		/// mapped; with no label set nothing changes.
+		/// </summary>
+		public void updateLabelProperties()
+		{
+			if (MapedLabels.Instancia.Count == 0)
+				return;
+			LabelSet labelSet = MapedLabels.Instancia[MapedLabels.Instancia.Count - 1];
+			System.Drawing.Color color = labelSet.LabelSetColorFont;
+			uCtrlMallaHexagonal1.FontColor = System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B);
+			uCtrlMallaHexagonal1.Bold = labelSet.LabelSetFont.Bold;
+			uCtrlMallaHexagonal1.Italic = labelSet.LabelSetFont.Italic;
+			// Setting the grid's label flag redraws it.
+			drawLabels(labelSet.DrawLabelSet);
+		}
+
+		/// <summary>
 		/// Every row must hold at least one value, because the scan for minimum and maximum starts
 		/// at the first value of the first row.
 		/// </summary>
 		public void dibujaMalla(int numeroDeCuadradosH, int numeroDeCuadradosV, double[][] valoresColores)
 		{
 			buscaValorresMaximoYMinimo(valoresColores);
-			colores = new System.Windows.Media.Color[valoresColores.Length][];
+			dibujaMalla(numeroDeCuadradosH, numeroDeCuadradosV, valoresColores, valorMinimo, valorMaximo);
+		}
+
+		/// <summary>
+		/// The scale runs from the given minimum to the given maximum.
+		/// </summary>
+		protected void dibujaMalla(int numeroDeCuadradosH, int numeroDeCuadradosV, double[][] valoresColores, double minimo, double maximo)
+		{
+			valorMinimo = minimo;
+			valorMaximo = maximo;
+			System.Windows.Media.Color[][] colores = new System.Windows.Media.Color[valoresColores.Length][];
 			// The middle is the midpoint of the range, not the mean; with minimum 2 and maximum 10
 			// it is 6, so delta1 and delta2 are both 4.
 			double valorMedio = (valorMaximo + valorMinimo) / 2;
@@ -164,10 +231,19 @@ namespace ComponentesGraficosWPF
 			}
 			// The labels are filled after drawing, so they always show the range of the values
 			// just drawn.
-			uCtrlMallaHexagonal1.dibujaMalla(numeroDeCuadradosH, numeroDeCuadradosV, colores);
+			dibujaMalla(numeroDeCuadradosH, numeroDeCuadradosV, colores);
 			lbMax.Text = ValorMaximoS;
 			lbMin.Text = ValorMinimoS;
 			lbMedio.Text = ValorMedioS;
+		}
+
+		/// <summary>
+		/// Draws the colours on a new grid.
+		/// </summary>
+		protected void dibujaMalla(int numeroDeCuadradosH, int numeroDeCuadradosV, System.Windows.Media.Color[][] colores)
+		{
+			creaMalla();
+			uCtrlMallaHexagonal1.dibujaMalla(numeroDeCuadradosH, numeroDeCuadradosV, colores);
 		}
 
 		/// <summary>
@@ -257,10 +333,8 @@ namespace ComponentesGraficosWPF
             this.lbMax = new System.Windows.Forms.Label();
             this.lbMin = new System.Windows.Forms.Label();
             this.lbNombreComponente = new System.Windows.Forms.Label();
-            this.elementHost1 = new System.Windows.Forms.Integration.ElementHost();
-            this.uCtrlMallaHexagonal1 = new ComponentesGraficosWPF.UCtrlMallaHexagonal();
-            this.elementHost2 = new System.Windows.Forms.Integration.ElementHost();
-            this.uCtrlBarraComponentes1 = new ComponentesGraficosWPF.UCtrlBarraComponentes();
+            this.elementHost1 = new System.Windows.Forms.Panel();
+            this.elementHost2 = new System.Windows.Forms.Panel();
             this.guardarImagenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.drawLabelsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -311,7 +385,6 @@ namespace ComponentesGraficosWPF
             this.elementHost1.Size = new System.Drawing.Size(419, 493);
             this.elementHost1.TabIndex = 2;
             this.elementHost1.Text = "elementHost1";
-            this.elementHost1.Child = this.uCtrlMallaHexagonal1;
             // 
             // elementHost2
             // 
@@ -322,7 +395,6 @@ namespace ComponentesGraficosWPF
             this.elementHost2.Size = new System.Drawing.Size(361, 18);
             this.elementHost2.TabIndex = 1;
             this.elementHost2.Text = "elementHost2";
-            this.elementHost2.Child = this.uCtrlBarraComponentes1;
             // 
             // guardarImagenToolStripMenuItem
             // 

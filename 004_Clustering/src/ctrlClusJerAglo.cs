@@ -193,6 +193,8 @@ namespace Clustering
 					garderelUserControl.delLista(listOfClustersPoints[i]);
 				}
 			}
+			listOfClustersPoints = new uint[clusters.Count];
+			drawClusters();
 		}
 
 		private void runKM()
@@ -344,7 +346,7 @@ namespace Clustering
 
 		private void btnInit_Click(object sender, System.EventArgs e)
 		{
-        
+			initClusters();
 		}
 
 		private void btnRun_Click(object sender, System.EventArgs e)

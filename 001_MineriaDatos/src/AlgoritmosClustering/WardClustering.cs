@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Data;
 using MineriaDatos.Matrices;
-using MineriaDatos.AlgoritmosDistancia;
-using MineriaDatos.AlgoritmosDistancia.Mahalanobis;
 
 namespace MineriaDatos.AlgoritmosClustering
 {

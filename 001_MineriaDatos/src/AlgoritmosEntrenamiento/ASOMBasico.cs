@@ -41,7 +41,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
             erroresCuantizacion = new double[_iteraciones_];
             // The evaluator is a shared instance, so assigning its metric here also changes it for
             // every other trainer using it.
-            cuantizacion = ErrorCuantizacion.Instancia;
+            cuantizacion = EvaluadoresSOM.ErrorCuantizacion.Instancia;
             cuantizacion.DistanciaMD = redSOM.DistanciaMD;
             proceso = null;
         }
@@ -63,7 +63,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
             redEtiquetas = new ArrayList[_renglones_, _columnas_];
             etiquetasAux = null;
             erroresCuantizacion = new double[_iteraciones_];
-            cuantizacion = ErrorCuantizacion.Instancia;
+            cuantizacion = EvaluadoresSOM.ErrorCuantizacion.Instancia;
             cuantizacion.DistanciaMD = redSOM.DistanciaMD;
             proceso = null;
         }
@@ -83,7 +83,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
             redEtiquetas = new ArrayList[_renglones_, _columnas_];
             etiquetasAux = null;
             erroresCuantizacion = new double[_iteraciones_];
-            cuantizacion = ErrorCuantizacion.Instancia;
+            cuantizacion = EvaluadoresSOM.ErrorCuantizacion.Instancia;
             cuantizacion.DistanciaMD = redSOM.DistanciaMD;
         }
 
@@ -104,7 +104,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
             redEtiquetas = new ArrayList[_renglones_,_columnas_];
             etiquetasAux = null;
             erroresCuantizacion = new double[_iteraciones_];
-            cuantizacion = ErrorCuantizacion.Instancia;
+            cuantizacion = EvaluadoresSOM.ErrorCuantizacion.Instancia;
             cuantizacion.DistanciaMD = redSOM.DistanciaMD;
         }
 

@@ -49,7 +49,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
             redEtiquetas = new ArrayList[48, 49]; //Inicio cuando en los rengolones y columnas se tenía el valor máximo que podía alcanzarse.
             etiquetasAux = null;
             erroresCuantizacion = new double[_iteraciones_];
-            cuantizacion = ErrorCuantizacion.Instancia;
+            cuantizacion = EvaluadoresSOM.ErrorCuantizacion.Instancia;
             cuantizacion.DistanciaMD = redSOM.DistanciaMD;
             proceso = null;
         }
@@ -79,7 +79,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
             redEtiquetas = new ArrayList[48, 49];//Inicio cuando los renglones y columnas tenían un valor máximo 48, 49
             etiquetasAux = null;
             erroresCuantizacion = new double[_iteraciones_];
-            cuantizacion = ErrorCuantizacion.Instancia;
+            cuantizacion = EvaluadoresSOM.ErrorCuantizacion.Instancia;
             cuantizacion.DistanciaMD = redSOM.DistanciaMD;
         }
 
@@ -109,7 +109,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
             redEtiquetas = new ArrayList[48, 49];//Inicio cuando los renglones y columnas tenían un valor máximo 48, 49
             etiquetasAux = null;
             erroresCuantizacion = new double[_iteraciones_];
-            cuantizacion = ErrorCuantizacion.Instancia;
+            cuantizacion = EvaluadoresSOM.ErrorCuantizacion.Instancia;
             cuantizacion.DistanciaMD = redSOM.DistanciaMD;
         }
 

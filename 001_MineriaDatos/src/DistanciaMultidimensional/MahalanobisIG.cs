@@ -229,13 +229,10 @@ namespace MineriaDatos.DistanciaMultidimensional
 			this.Close();
 		}
 
-		/// <summary>
-		/// At least one handler must be subscribed to Changed before the form closes, because h is
-		/// invoked directly.
-		/// </summary>
 		protected virtual void OnChanged(EventArgs e) 
 		{
-			h(this,e);
+			if(h!=null)
+				h(this,e);
 		}
 
 		/// <summary>

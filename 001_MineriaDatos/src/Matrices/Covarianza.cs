@@ -50,7 +50,7 @@ namespace MineriaDatos.Matrices
 					// A 1xn deviation gives an nxn term. For example, (1,2) gives [[1,2],[2,4]].
 					S+=vectorRenglon.Transpuesta()*vectorRenglon;
 				}
-				S=S.PorEscalar(1/(rows-1));
+				S=S.PorEscalar(1.0/(rows-1));
 			}
 			catch (Exception)
 			{

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using SOMComponets.Util;
 using SOMComponets.NET;
 using SOMComponets.Forms;
-using SOMComponets.NET.Distance;
 using SOMComponets.NET.MultiSOM;
 using SOMComponets.NET.Mapas;
 using System.Collections;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using CsGL.OpenGL;
 using SOMComponets.Util;
-using SOMComponets.ModelBook.Parts;
 using SOMComponets.Templates;
 using SOMComponets.garderel;
 

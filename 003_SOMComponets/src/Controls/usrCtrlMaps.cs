@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using CsGL.OpenGL;
-using CsGL.GLUT;
 
 using SOMComponets.garderel;
 using SOMComponets.NET;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Linq;
 using System.Collections.Concurrent;
 
-using SOMComponets.NET.MathModels.VectorialMath;
 using System.Windows.Forms;
 using SOMComponets.garderel;
 

@@ -3,13 +3,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using CsGL.OpenGL.Util;
 using CsGL.OpenGL;
 using SOMComponets.NET;
 using SOMComponets.Util;
 
-using CsGL.Util;
-using CsGL.Basecode;
 using SOMComponets.Templates;
 using SOMComponets.NET.Batch;
 using SOMComponets.NET.GHRBatchMap;
@@ -609,7 +606,8 @@ namespace SOMComponets.garderel
                             {
                                 if (net.neurons[i][j].voronoiVectors.Count > 0)
                                 {
-                                    int indUDMog = (int)net.neurons[i][j].voronoiVectors[0];
+                                    // The trainers store the sample row itself, calculateFrec its index.
+                                    int indUDMog = net.neurons[i][j].voronoiVectors[0] is int k ? k : Array.IndexOf(X, net.neurons[i][j].voronoiVectors[0]);
                                     // Labels the neuron with the name of the first sample in its
                                     // Voronoi set. Neurons with no samples get no label.
                                     drawLabel(X_names[indUDMog], acv.x, acv.y, acv.z);

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CsGL.OpenGL;
-using CsGL.Basecode;
 using SOMComponets.NET;
 using SOMComponets.Util;
 using SOMComponets.Templates;

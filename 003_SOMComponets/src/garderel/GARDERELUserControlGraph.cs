@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using CsGL.OpenGL;
 using SOMComponets.Util;
-using SOMComponets.ModelBook.Parts;
 using SOMComponets.garderel;
 using SOMComponets.Forms;
 
@@ -78,7 +77,7 @@ namespace SOMComponets.garderel
 			// The swap is skipped when the shared flag is off, so a caller can render first and
 			// read the buffer.
 			if (SOMComponets.Templates.GLUserControl.swapBuffer)
-				context.SwapBuffer();
+				Context.SwapBuffer();
 		}
 
 
@@ -94,7 +93,7 @@ namespace SOMComponets.garderel
 		public Bitmap getImage()
 		{
 			// Returns what the current context holds, so call it after glDraw.
-			return context.ToImage();
+			return Context.ToImage();
 
 		}
 	

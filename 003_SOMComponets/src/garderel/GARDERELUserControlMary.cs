@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using CsGL.OpenGL;
 using SOMComponets.Util;
-using SOMComponets.ModelBook.Parts;
 using SOMComponets.garderel;
 using SOMComponets.Forms;
 
@@ -85,7 +84,7 @@ namespace SOMComponets.garderel
 			if (saveIma) saveImage();
 			// The buffer swap must come last; saving the image before it captures the frame just
 			// rendered.
-			context.SwapBuffer();
+			Context.SwapBuffer();
 		}
 
 		/// <summary>

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using CsGL.OpenGL;
 using SOMComponets.Util;
-using SOMComponets.ModelBook.Parts;
 using SOMComponets.NET;
 
 namespace SOMComponets.garderel
@@ -85,7 +84,7 @@ namespace SOMComponets.garderel
 			if (net!=null) drawNet();
 			if (saveIma) saveImage();
 			// The swap comes last so a saved image holds the frame just drawn.
-			context.SwapBuffer();
+			Context.SwapBuffer();
 		}
 
 

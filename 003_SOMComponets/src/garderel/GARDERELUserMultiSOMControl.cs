@@ -1,13 +1,10 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using CsGL.OpenGL.Util;
 using CsGL.OpenGL;
 using SOMComponets.NET;
 using SOMComponets.Util;
 
-using CsGL.Util;
-using CsGL.Basecode;
 using SOMComponets.Templates;
 using SOMComponets.NET.MultiSOM;
 

@@ -418,9 +418,9 @@ namespace SOMComponets.NET.Batch
         /// </summary>
         private double getDiference(BatchNeuron win, BatchNeuron other)
         {
-            CPoint winPoint = win.graphicalPos;
-            CPoint otherPoint = other.graphicalPos;
-            CPoint distanceAxis = winPoint - otherPoint;
+            CVector winPoint = win.graphicalPos;
+            CVector otherPoint = other.graphicalPos;
+            CVector distanceAxis = winPoint - otherPoint;
             return distanceAxis.magnitude2();
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using SOMComponets.garderel;
 using SOMComponets.Templates;
-using SOMComponets.garderel.Templates;
 using System.Windows.Forms;
 
 //en este caso neurons esta ordenado por columnas como matriz que esta traspuesta

@@ -4,7 +4,6 @@ using System.Linq;
 
 using System.Windows.Forms;
 using SOMComponets.Forms;
-using SOMViBlioSOM.SOMComponets.NET;
 
 namespace SOMComponets.NET.IBatch
 {
