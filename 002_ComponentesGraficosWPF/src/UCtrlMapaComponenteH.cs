@@ -53,8 +53,8 @@ namespace ComponentesGraficosWPF
 
 		/// <summary>
 		/// Puts a new grid in the host, since a grid keeps the colours and the size of its first
-		/// drawing; the hosts and the colour bar are made the first time. Labels given to a
-		/// constructor pass to every new grid.
+		/// drawing; the hosts and the colour bar are made the first time. The labels pass to every
+		/// new grid.
 		/// </summary>
 		protected virtual void creaMalla()
 		{
@@ -69,10 +69,25 @@ namespace ComponentesGraficosWPF
 				elementHost1.Controls.Add(host);
 			}
 			UCtrlMallaHexagonal nueva = new UCtrlMallaHexagonal();
-			nueva.Etiquetas = EtiquetasXNeurona;
+			nueva.Etiquetas = etiquetas();
 			nueva.EtiquetasAños = EtiquetasAñosXNeurona;
 			((ElementHost)elementHost1.Controls[0]).Child = nueva;
 			malla = nueva;
+		}
+
+		/// <summary>
+		/// A map made without labels takes those of the last label set loaded.
+		/// </summary>
+		private ArrayList[][] etiquetas()
+		{
+			if (EtiquetasXNeurona == null && MapedLabels.Instancia.Count > 0)
+			{
+				LabelSet labelSet = MapedLabels.Instancia[MapedLabels.Instancia.Count - 1];
+				EtiquetasXNeurona = new ArrayList[labelSet.Count][];
+				for (int i = 0; i < labelSet.Count; i++)
+					EtiquetasXNeurona[i] = labelSet[i];
+			}
+			return EtiquetasXNeurona;
 		}
 
 		public UCtrlMapaComponenteH()
@@ -127,6 +142,8 @@ namespace ComponentesGraficosWPF
 		/// </summary>
 		public void drawLabels(bool drawC)
 		{
+			if (uCtrlMallaHexagonal1.Etiquetas == null)
+				uCtrlMallaHexagonal1.Etiquetas = etiquetas();
 			uCtrlMallaHexagonal1.DrawLabels = drawC;
 			drawLabelsToolStripMenuItem.Checked = drawC;
 		}
