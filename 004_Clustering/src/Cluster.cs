@@ -68,6 +68,10 @@ namespace Clustering{
 			}
 		}
 
+		protected override void OnClear(){
+			_clusterSum = new double[_clusterSum.Length];
+		}
+
 		public virtual void Add(double[] data){
 			List.Add(data);
 			// The running sum is updated with every Add, so the mean costs O(dimension) instead of

@@ -236,6 +236,9 @@ namespace Clustering
 		}
 
 		private void step(){
+			// each step assigns the data anew
+			for(int k = 0; k < clusters.Count; k++)
+				clusters[k].Clear();
 			// add data to a cluster
 			for(int i = 0; i < X.Length; i++){
 				// Wich cluster is the nearest
