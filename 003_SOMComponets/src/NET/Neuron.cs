@@ -55,11 +55,9 @@ namespace SOMComponets.NET
             // Names join the indices with no separator, so unit (1,12) and unit (11,2) both get
             // "112" and then count as equal in Equals and GetHashCode.
             this.name = i_.ToString() + j_.ToString();
-            // ia and ja are assigned after this call, so the ordered start reads them while they
-            // are still 0 and every unit gets all-zero weights.
-            initializeWOrderly(maxComponentData, ns);//Utilizado para inicializar de forma ordenada
             this.ia = i_;
             this.ja = j_;
+            initializeWOrderly(maxComponentData, ns);//Utilizado para inicializar de forma ordenada
 
         }
         public Neuron(int numEn, int i_, int j_)
