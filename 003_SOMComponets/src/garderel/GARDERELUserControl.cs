@@ -229,7 +229,8 @@ namespace SOMComponets.garderel
         /// <summary>
         /// type selects the map class: 0 Net, 1 BatchSOM, 2 FBatchSOM, 3 IBatchSOM, 4 MGBatchSOM, 5
         /// GHRBatchMap. Other values leave net unchanged. With no existing net and random false,
-        /// types 0, 1, 4 and 5 seed the weights from the per-component maxima of X.
+        /// types 0, 1, 4 and 5 seed the weights from the per-component maxima of X, and types 2
+        /// and 3 start from zero weights.
         /// </summary>
         public void initNet(int ne, int ns, bool random, int type)
         {
@@ -275,7 +276,7 @@ namespace SOMComponets.garderel
                     // type is chosen.
                     net = new FBatchSOM(ne, ns, random, net.somParameters, this.X.Length);
                 }
-                else if (random)
+                else
                 {
                     net = new FBatchSOM(ne, ns, random, X.Length);
                 }
@@ -287,7 +288,7 @@ namespace SOMComponets.garderel
                 {
                     net = new IBatchSOM(ne, ns, random, net.somParameters);// framework
                 }
-                else if (random)
+                else
                 {
                     net = new IBatchSOM(ne, ns, random);//artm
                 }
