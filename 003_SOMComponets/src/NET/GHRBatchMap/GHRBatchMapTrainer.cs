@@ -247,12 +247,13 @@ namespace SOMComponets.NET.GHRBatchMap
                     if (needsToGrow((GHRBatchMapNeuron)currentLayer.neurons[i][j], layer, stdG))
                     {
                         // Odd rows are handled as the next even row. For example, row 3 is treated
-                        // as row 4, whose child centre is row 8.
+                        // as row 4, whose child centre is row 8. The last row of a map with an even
+                        // side has no next row, so it does not grow.
                         if (i % 2 == 0)
                         {
                             grow(layer, i, j);
                         }
-                        else
+                        else if (i + 1 < currentLayer.ns)
                         {
                             grow(layer, i + 1, j);
                         }
