@@ -396,7 +396,7 @@ namespace SOMComponets.NET.Batch
 			}
 
 			// Optional rescale so that the largest component becomes 1.
-			if (max != 0.0 && ((BatchSOMParameters) garderelUserControl.net.somParameters).normalizeBatch)
+			if (max != 0.0 && garderelUserControl.net.somParameters is BatchSOMParameters && ((BatchSOMParameters) garderelUserControl.net.somParameters).normalizeBatch)
 				for (int z = 0; z < n1.w.Length; ++z)
 					n1.w [z] = n1.w [z] / max;
 

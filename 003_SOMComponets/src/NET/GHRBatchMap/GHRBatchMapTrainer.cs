@@ -938,7 +938,7 @@ namespace SOMComponets.NET.GHRBatchMap
                     normalize = n1.w[p];
                 }
             }
-            if (normalize != 0 && ((GHRBatchMapParameters)garderelUserControl.net.somParameters).normalizeBatch)
+            if (normalize != 0 && garderelUserControl.net.somParameters is GHRBatchMapParameters && ((GHRBatchMapParameters)garderelUserControl.net.somParameters).normalizeBatch)
             {
                 for (int p = 0; p < n1.w.Length; p++)
                 {
