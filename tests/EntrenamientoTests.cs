@@ -403,6 +403,8 @@ namespace Tests
                 Anfitrion.Campo<ComboBox>(som, "comboBoxAlgoritmos").SelectedIndex = algoritmo;
                 MineriaDatos.AlgoritmosEntrenamiento.SOM som1 = Anfitrion.Campo<MineriaDatos.AlgoritmosEntrenamiento.SOM>(som, "som1");
                 Assert.Equal(algoritmo + 1, som1.TipoSOM);
+                // Each redraw of the data offers it again: the same data set, not another.
+                Assert.Single(Anfitrion.Campo<ComboBox>(som1, "comboBox1").Items);
                 Anfitrion.Campo<NumericUpDown>(som1, "numericUpDownRenglones").Value = 4;
                 Anfitrion.Campo<NumericUpDown>(som1, "numericUpDownColumnas").Value = 5;
                 Anfitrion.Campo<NumericUpDown>(som1, "numericUpDownIteraciones").Value = 8;

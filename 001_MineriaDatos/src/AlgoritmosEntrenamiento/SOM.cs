@@ -162,8 +162,21 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
 		/// <summary>
 		/// Ofrece un conjunto de datos en comboBox1 y lo deja seleccionado.
 		/// </summary>
+		/// <summary>
+		/// Ofrece un conjunto de datos; uno del mismo nombre se reemplaza, pues el anfitrión lo
+		/// vuelve a ofrecer cada vez que redibuja sus datos.
+		/// </summary>
 		public void AgregaComboBox1Item(string _nombre_, double[][] _datos_, string[] _etiquetas_, string[] _componentes_)
 		{
+			int i = comboBox1.Items.IndexOf(_nombre_);
+			if(i >= 0)
+			{
+				datos[i] = _datos_;
+				etiquetas[i] = _etiquetas_;
+				componentes[i] = _componentes_;
+				comboBox1.SelectedIndex = i;
+				return;
+			}
 			datos.Add(_datos_);
 			etiquetas.Add(_etiquetas_);
 			componentes.Add(_componentes_);
