@@ -47,8 +47,9 @@ namespace SOMComponets.NET.VoronoiNet
         public bool induceVoronioNet()
         {
             
-            // Only M is built here; O, G, the power of G and L are not computed by this method.
             buildM();
+            calculateG();
+            buildL();
 
             return false;
         }
