@@ -468,6 +468,7 @@ namespace SOMComponets.Forms
             {
                 if (coloresVI == null)
                 {
+                    makeHighVoronoiMAtrix(vi.L, 1);
                     makeColorsVoronoiMAtrix();
                 }
                 garderelUserControlMapa1.setColorMatrix(coloresVI);
@@ -479,6 +480,7 @@ namespace SOMComponets.Forms
                 {
                     // The smoothed colours are derived from coloresVI, so the base colours are
                     // built first.
+                    makeHighVoronoiMAtrix(vi.L, 1);
                     makeColorsVoronoiMAtrix();
                     makeColorSmoothVI();
                 }
@@ -549,6 +551,7 @@ namespace SOMComponets.Forms
             {
                     // This branch has no try, so a bad factor propagates out of the handler.
                     int factor = Convert.ToInt16(txtFactor.Text);
+                    makeHighVoronoiMAtrix(vi.L, 1);
                     makeSmoothHighVI(factor);
                     garderelUserControlMapa1.setHighMatriz(inducedSmoothHigh);
                      
