@@ -350,7 +350,7 @@ namespace MineriaDatos.AlgoritmosClustering
 		private bool InicializaMatriz()
 		{
 			mahalanobisIG = new MahalanobisIG(2, RecuperarValoresEntrenados(),
-				etiquetas, componentes);
+				componentes, componentes);
 			mahalanobisIG.ShowDialog();
 			if(mahalanobisIG.Estado == 1)
 			{
