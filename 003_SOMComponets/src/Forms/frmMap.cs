@@ -138,6 +138,7 @@ namespace SOMComponets.Forms
             // garderelUserControl1
             // 
             this.garderelUserControl1.B_W = true;
+            this.garderelUserControl1.ContextMenuStrip = this.contextMenuStripDepth;
             this.garderelUserControl1.FactorToNeuron = 1F;
             this.garderelUserControl1.Location = new System.Drawing.Point(0, 28);
             this.garderelUserControl1.Name = "garderelUserControl1";
@@ -195,7 +196,7 @@ namespace SOMComponets.Forms
         {
             // B_W starts true while this item starts unchecked, so the first click sets B_W to
             // false.
-            garderelUserControl1.B_W = this.whiteBackGroundToolStripMenuItem.Checked;
+            garderelUserControl1.B_W = !this.whiteBackGroundToolStripMenuItem.Checked;
         }
 
 
