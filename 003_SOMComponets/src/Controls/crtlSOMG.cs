@@ -1487,7 +1487,7 @@ namespace SOMComponets.Controls
                     }
                 }
 
-                ReadSavePoints RSP = new ReadSavePoints();
+                ReadFile RSP = new ReadFile();
                 RSP.savePoints(saveFileDialog1.FileName, values);
             }
             // The extension goes back to ".labS" after saving, for the dialog's other uses.
