@@ -128,12 +128,9 @@ namespace Tests
         [Fact]
         public void MetricaCombinada_SeEligeEnLosParametrosYLaUsaElEntrenamiento()
         {
-            using (FrmEjemplo f = Anfitrion.Abre(Anfitrion.DatosEjemplo))
+            using (FrmEjemplo f = Anfitrion.AbreEInicia("basicSOMToolStripMenuItem", "4", "50000"))
             {
                 crtlSOMG som = f.som;
-                Anfitrion.Pulsa(som, "basicSOMToolStripMenuItem");
-                Anfitrion.Campo<ToolStripTextBox>(som, "toolStripTextBoxNS").Text = "4";
-                Anfitrion.Pulsa(som, "toolStripButtonInit");
                 List<Form> dialogos = Anfitrion.ConDialogos(() => Anfitrion.Pulsa(som, "toolStripButtonParameters"), d =>
                 {
                     if (d is frmParametersSOM)

@@ -34,12 +34,9 @@ namespace Tests
         [Fact]
         public void Parametros_LoCambiadoEsLoQueUsaElSiguienteEntrenamiento()
         {
-            using (FrmEjemplo f = Anfitrion.Abre(Anfitrion.DatosEjemplo))
+            using (FrmEjemplo f = Anfitrion.AbreEInicia("basicSOMToolStripMenuItem", "4", "50000"))
             {
                 crtlSOMG som = f.som;
-                Anfitrion.Pulsa(som, "basicSOMToolStripMenuItem");
-                Anfitrion.Campo<ToolStripTextBox>(som, "toolStripTextBoxNS").Text = "4";
-                Anfitrion.Pulsa(som, "toolStripButtonInit");
                 Parametros(som, d =>
                 {
                     Anfitrion.Campo<ComboBox>(d, "comboBoxDistancia").SelectedItem = "Manhattan";

@@ -25,13 +25,6 @@ namespace Tests
             return Anfitrion.Campo<GARDERELUserControl>(som, "garderelUserControl");
         }
 
-        /// <summary>Checks the algorithm's menu item, as a user picks it (a checked item is left alone).</summary>
-        static void Elige(crtlSOMG som, string item)
-        {
-            if (!Anfitrion.Campo<ToolStripMenuItem>(som, item).Checked)
-                Anfitrion.Pulsa(som, item);
-        }
-
         static void Escribe(crtlSOMG som, string caja, string texto)
         {
             Anfitrion.Campo<ToolStripTextBox>(som, caja).Text = texto;
@@ -45,17 +38,6 @@ namespace Tests
         {
             Anfitrion.Campo<ToolStripMenuItem>(som, "kMeansToolStripMenuItem").Checked = true;
             Application.DoEvents();
-        }
-
-        /// <summary>Opens the example with the sample data and inits a net of the algorithm at side ns.</summary>
-        static FrmEjemplo AbreEInicia(string algoritmo, string ns, string iteraciones)
-        {
-            FrmEjemplo f = Anfitrion.Abre(Anfitrion.DatosEjemplo);
-            Elige(f.som, algoritmo);
-            Escribe(f.som, "toolStripTextBoxNS", ns);
-            Escribe(f.som, "toolStripTextBoxIter", iteraciones);
-            Anfitrion.Pulsa(f.som, "toolStripButtonInit");
-            return f;
         }
 
         /// <summary>Mean distance from each sample to its nearest reference vector.</summary>
@@ -127,7 +109,7 @@ namespace Tests
             using (FrmEjemplo f = Anfitrion.Abre(Anfitrion.DatosEjemplo))
             {
                 crtlSOMG som = f.som;
-                Elige(som, algoritmo);
+                Anfitrion.Elige(som, algoritmo);
                 if (!aleatoria)
                     Anfitrion.Pulsa(som, "randomToolStripMenuItem");
                 Escribe(som, "toolStripTextBoxNS", "5");
@@ -170,7 +152,7 @@ namespace Tests
         [InlineData("kmeans", true)]
         public void Entrenar_BajaElErrorDeCuantizacion(string modo, bool registraErrores)
         {
-            using (FrmEjemplo f = AbreEInicia("batchSOMToolStripMenuItem", "5", "10"))
+            using (FrmEjemplo f = Anfitrion.AbreEInicia("batchSOMToolStripMenuItem", "5", "10"))
             {
                 crtlSOMG som = f.som;
                 GARDERELUserControl vista = Vista(som);
@@ -219,7 +201,7 @@ namespace Tests
             using (FrmEjemplo f = Anfitrion.Abre(Anfitrion.DatosEjemplo))
             {
                 crtlSOMG som = f.som;
-                Elige(som, "basicSOMToolStripMenuItem");
+                Anfitrion.Elige(som, "basicSOMToolStripMenuItem");
                 List<Form> preguntas = Anfitrion.ConDialogos(() => MarcaKMeans(som),
                     d => d.DialogResult = acepta ? DialogResult.Yes : DialogResult.No);
 
@@ -238,11 +220,11 @@ namespace Tests
         {
             // The second init keeps the first net's parameters, which the second algorithm's
             // trainer must accept.
-            using (FrmEjemplo f = AbreEInicia(primero, "5", "10"))
+            using (FrmEjemplo f = Anfitrion.AbreEInicia(primero, "5", "10"))
             {
                 crtlSOMG som = f.som;
                 SOMParameters parametros = som.getNet().somParameters;
-                Elige(som, segundo);
+                Anfitrion.Elige(som, segundo);
                 Escribe(som, "toolStripTextBoxIter", "10");
                 Anfitrion.Pulsa(som, "toolStripButtonInit");
                 Assert.Same(parametros, som.getNet().somParameters);
@@ -257,7 +239,7 @@ namespace Tests
         public void GHRBMap_ElComboDeCapasMuestraLaCapaElegida()
         {
             // An even side, like the default 20: the last row has no row below to grow into.
-            using (FrmEjemplo f = AbreEInicia("gHRBMToolStripMenuItem", "6", "10"))
+            using (FrmEjemplo f = Anfitrion.AbreEInicia("gHRBMToolStripMenuItem", "6", "10"))
             {
                 crtlSOMG som = f.som;
                 GARDERELUserControl vista = Vista(som);
@@ -281,7 +263,7 @@ namespace Tests
         [Fact]
         public void Pasos_UnaMuestraYUnaPasadaBatch()
         {
-            using (FrmEjemplo f = AbreEInicia("basicSOMToolStripMenuItem", "5", "400"))
+            using (FrmEjemplo f = Anfitrion.AbreEInicia("basicSOMToolStripMenuItem", "5", "400"))
             {
                 crtlSOMG som = f.som;
                 double[] x0 = som.Data[0];
@@ -307,7 +289,7 @@ namespace Tests
         [Fact]
         public void PasoDeCeroMuestras_AvisaYNoEntrena()
         {
-            using (FrmEjemplo f = AbreEInicia("basicSOMToolStripMenuItem", "5", "400"))
+            using (FrmEjemplo f = Anfitrion.AbreEInicia("basicSOMToolStripMenuItem", "5", "400"))
             {
                 crtlSOMG som = f.som;
                 Escribe(som, "toolStripTextBoxSamplesToRepaint", "0");
@@ -323,7 +305,7 @@ namespace Tests
         [Fact]
         public void MezclarYMover_RevuelveLosDatosYHaceHexagonalLaMalla()
         {
-            using (FrmEjemplo f = AbreEInicia("batchSOMToolStripMenuItem", "5", "10"))
+            using (FrmEjemplo f = Anfitrion.AbreEInicia("batchSOMToolStripMenuItem", "5", "10"))
             {
                 crtlSOMG som = f.som;
                 double[][] datos = som.Data;
@@ -348,7 +330,7 @@ namespace Tests
         [Fact]
         public void MultiSOM_GeneraLosNivelesYMuestraElElegido()
         {
-            using (FrmEjemplo f = AbreEInicia("batchSOMToolStripMenuItem", "6", "10"))
+            using (FrmEjemplo f = Anfitrion.AbreEInicia("batchSOMToolStripMenuItem", "6", "10"))
             {
                 crtlSOMG som = f.som;
                 Anfitrion.Pulsa(som, "toolStripButtonTrain");
@@ -372,7 +354,7 @@ namespace Tests
         [Fact]
         public void GetImages_DevuelveLasImagenesDeLasVistas()
         {
-            using (FrmEjemplo f = AbreEInicia("batchSOMToolStripMenuItem", "5", "10"))
+            using (FrmEjemplo f = Anfitrion.AbreEInicia("batchSOMToolStripMenuItem", "5", "10"))
             {
                 crtlSOMG som = f.som;
                 Anfitrion.Pulsa(som, "toolStripButtonTrain");

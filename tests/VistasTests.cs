@@ -451,10 +451,7 @@ namespace Tests
 		/// <summary>The example with its data, and a 5×5 net trained 5 batch iterations.</summary>
 		private static FrmEjemplo Entrenada()
 		{
-			FrmEjemplo f = Anfitrion.Abre(Anfitrion.DatosEjemplo);
-			Anfitrion.Campo<ToolStripTextBox>(f.som, "toolStripTextBoxNS").Text = "5";
-			Anfitrion.Campo<ToolStripTextBox>(f.som, "toolStripTextBoxIter").Text = "5";
-			Anfitrion.Pulsa(f.som, "toolStripButtonInit");
+			FrmEjemplo f = Anfitrion.AbreEInicia("batchSOMToolStripMenuItem", "5", "5");
 			Anfitrion.Pulsa(f.som, "toolStripButtonTrain");
 			return f;
 		}
