@@ -10,6 +10,7 @@ using SOMComponets.Controls;
 using SOMComponets.garderel;
 using SOMComponets.NET;
 using SOMComponets.NET.GHRBatchMap;
+using SOMComponets.NET.IBatch;
 using Xunit;
 
 namespace Tests
@@ -44,6 +45,18 @@ namespace Tests
         static double ErrorMedio(double[][] datos, Net net)
         {
             return datos.Average(x => net.neurons.SelectMany(r => r).Min(n => Math.Sqrt(x.Select((v, k) => (v - n.w[k]) * (v - n.w[k])).Sum())));
+        }
+
+        /// <summary>Presses Run all iterations, then waits while a training thread is still at work.</summary>
+        static void Entrena(crtlSOMG som, GARDERELUserControl vista)
+        {
+            Anfitrion.Pulsa(som, "toolStripButtonTrain");
+            DateTime inicio = DateTime.Now;
+            while (vista.training && DateTime.Now - inicio < TimeSpan.FromSeconds(20))
+            {
+                Thread.Sleep(10);
+                Application.DoEvents();
+            }
         }
 
         static string Firma(Bitmap b)
@@ -165,13 +178,7 @@ namespace Tests
                 double antes = ErrorMedio(som.Data, som.getNet());
                 string imagen = Firma(vista.getImage());
 
-                Anfitrion.Pulsa(som, "toolStripButtonTrain");
-                DateTime inicio = DateTime.Now;
-                while (vista.training && DateTime.Now - inicio < TimeSpan.FromSeconds(20))
-                {
-                    Thread.Sleep(10);
-                    Application.DoEvents();
-                }
+                Entrena(som, vista);
 
                 Assert.False(vista.training);
                 Assert.True(ErrorMedio(som.Data, som.getNet()) < antes / 2);
@@ -190,6 +197,29 @@ namespace Tests
                         for (int k = 0; k < 3; k++)
                             Assert.Equal(n.voronoiVectors.Cast<double[]>().Average(x => x[k]), n.w[k], 9);
                 }
+            }
+        }
+
+        [Fact]
+        public void IBatchEnOtroHilo_EntrenaYElProgramaSigue()
+        {
+            FrmEjemplo f = null;
+            Anfitrion.ConDialogos(() => f = Anfitrion.AbreEInicia("iBatchToolStripMenuItem", "5", "10"),
+                d => Anfitrion.Campo<Button>(d, "btnAccept").PerformClick());
+            using (f)
+            {
+                crtlSOMG som = f.som;
+                GARDERELUserControl vista = Vista(som);
+                Anfitrion.Pulsa(som, "threadToolStripMenuItem");
+
+                Entrena(som, vista);
+
+                Assert.False(vista.training);
+                Assert.True(ErrorMedio(som.Data, som.getNet()) < 0.1);
+                // Besides the diagonal that building G sets, M holds the epochs' transitions.
+                double[][] m = ((IBatchSOMTrainer)som.SOMTrainer).M;
+                Assert.True(m.SelectMany(r => r).Count(v => v == 1) > m.Length);
+                Assert.True(f.Visible);
             }
         }
 

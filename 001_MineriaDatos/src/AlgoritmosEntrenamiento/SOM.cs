@@ -160,9 +160,6 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
 		#region Comunicación con la interfaz.
 
 		/// <summary>
-		/// Ofrece un conjunto de datos en comboBox1 y lo deja seleccionado.
-		/// </summary>
-		/// <summary>
 		/// Ofrece un conjunto de datos; uno del mismo nombre se reemplaza, pues el anfitrión lo
 		/// vuelve a ofrecer cada vez que redibuja sus datos.
 		/// </summary>

@@ -92,6 +92,12 @@ namespace SOMComponets.NET.IBatch
         public override void trainWithOutDraw()
         {
 
+            // Same k and M as train() builds.
+            k = garderelUserControl.net.ns * garderelUserControl.net.ns;
+            M = new double[k][];
+            for (int k1 = 0; k1 < k; k1++)
+                M[k1] = new double[k];
+
             quantizatioError = new ArrayList();
 
             for (int t = t_step; t < garderelUserControl.net.iter; t++)
@@ -125,7 +131,7 @@ namespace SOMComponets.NET.IBatch
             {
                 win = getWinner(X[i]);
                 win.addFeature(X[i]);
-               
+                updateM(win);
             }
 
             calculateXVoronoi();
