@@ -92,11 +92,7 @@ namespace SOMComponets.NET.IBatch
         public override void trainWithOutDraw()
         {
 
-            // Same k and M as train() builds.
-            k = garderelUserControl.net.ns * garderelUserControl.net.ns;
-            M = new double[k][];
-            for (int k1 = 0; k1 < k; k1++)
-                M[k1] = new double[k];
+            buildM();
 
             quantizatioError = new ArrayList();
 
@@ -145,18 +141,7 @@ namespace SOMComponets.NET.IBatch
         {
 
 
-            // One row and column per neuron, indexed as i*ns+j. For example, ns 10 gives a 100x100
-            // M.
-            k = garderelUserControl.net.ns * garderelUserControl.net.ns;
-
-
-            //matriz Mij
-
-            M = new double[k][];
-            for (int k1 = 0; k1 < k; k1++)
-            {
-                M[k1] = new double[k];
-            }
+            buildM();
 
 
 
@@ -194,6 +179,25 @@ namespace SOMComponets.NET.IBatch
 
 
 
+
+        /// <summary>
+        /// An empty M, built before the epochs of train() and of trainWithOutDraw().
+        /// </summary>
+        void buildM()
+        {
+            // One row and column per neuron, indexed as i*ns+j. For example, ns 10 gives a 100x100
+            // M.
+            k = garderelUserControl.net.ns * garderelUserControl.net.ns;
+
+
+            //matriz Mij
+
+            M = new double[k][];
+            for (int k1 = 0; k1 < k; k1++)
+            {
+                M[k1] = new double[k];
+            }
+        }
 
         /// <summary>
         /// Marks a transition from the second winner to the winner. Repeats keep the value 1, so M
