@@ -169,6 +169,9 @@ namespace Tests
             {
                 crtlSOMG som = f.som;
                 GARDERELUserControl vista = Vista(som);
+                // A net from the data, not a random one: every run starts from the same error.
+                Anfitrion.Pulsa(som, "randomToolStripMenuItem");
+                Anfitrion.Pulsa(som, "toolStripButtonInit");
                 if (modo == "hilo")
                     Anfitrion.Pulsa(som, "threadToolStripMenuItem");
                 if (modo == "progresivo")
