@@ -104,7 +104,7 @@ namespace Tests
                 Bitmap conRed = vista.getImage();
 
                 // La red añade colores (sus neuronas) que los puntos solos no tenían.
-                Assert.True(Colores(conRed).Except(Colores(puntos)).Count() > 10);
+                Assert.True(Anfitrion.Paleta(conRed).Except(Anfitrion.Paleta(puntos)).Count() > 10);
 
                 // Y es lo que la vista muestra en la pantalla: el centro, donde están la red y los
                 // puntos, pixel a pixel.
@@ -119,15 +119,6 @@ namespace Tests
                             distintos++;
                 Assert.Equal(0, distintos);
             }
-        }
-
-        static HashSet<int> Colores(Bitmap b)
-        {
-            HashSet<int> colores = new HashSet<int>();
-            for (int x = 0; x < b.Width; x++)
-                for (int y = 0; y < b.Height; y++)
-                    colores.Add(b.GetPixel(x, y).ToArgb());
-            return colores;
         }
     }
 }
