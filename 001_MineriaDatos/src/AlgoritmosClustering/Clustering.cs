@@ -38,7 +38,8 @@ namespace MineriaDatos.AlgoritmosClustering
 		/// </summary>
 		protected virtual void OnChanged(EventArgs e)
 		{
-			Changed(this, e);
+			if (Changed != null)
+				Changed(this, e);
 		}
 
 		//PROPIEDADES
