@@ -158,6 +158,12 @@ namespace MineriaDatos.AlgoritmosClustering
 				vecinos=(ArrayList) centroides.Rows.Find(nuevoCluster)[2];
 				vecinos.Remove(_clusterA_);
 				vecinos.Remove(_clusterB_);
+				// A cluster whose own list names a unit of the new cluster is a neighbour too, since
+				// a diagonal pair is listed by one side only; its first unit joins the list.
+				for(int i=0; i<longitud; i++)
+					foreach(string unidad in nuevoCluster.Split(new char[]{','}))
+						if(((ArrayList) centroides.Rows[i][2]).Contains(unidad))
+							vecinos.Add(((string) centroides.Rows[i][0]).Split(new char[]{','})[0]);
 				for(int i=0; i<longitud; i++)
 				{
 					vecinoCluster=(string) centroides.Rows[i][0];
@@ -249,8 +255,8 @@ namespace MineriaDatos.AlgoritmosClustering
 		}
 
 		/// <summary>
-		/// The key is (clusterA, clusterB). Only pairs with j &gt; i that appear in row i's
-		/// neighbour list get a row.
+		/// The key is (clusterA, clusterB). Each pair with j &gt; i where either row lists the other
+		/// gets one row.
 		/// </summary>
 		protected override void InicializaDistancias()
 		{
@@ -278,7 +284,7 @@ namespace MineriaDatos.AlgoritmosClustering
 				for (int j = i+1; j <K;j++) 
 				{
 					clusterB = (string) centroides.Rows[j][0];
-					if(((ArrayList) centroides.Rows[i][2]).Contains(clusterB))
+					if(((ArrayList) centroides.Rows[i][2]).Contains(clusterB) || ((ArrayList) centroides.Rows[j][2]).Contains(clusterA))
 					{
 						nuevoRenglon = distancias.NewRow();
 						nuevoRenglon[0] = clusterA;
