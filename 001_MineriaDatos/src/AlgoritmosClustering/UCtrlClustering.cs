@@ -269,6 +269,7 @@ namespace MineriaDatos.AlgoritmosClustering
 			catch(System.NullReferenceException)
 			{
 				MessageBox.Show("La matriz de apoyo para la métrica Mahalanobis es vacía.", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				continua = false;
 			}
 
 			// Calcula runs only after a new ClusteringAUX was built or accepted.
