@@ -153,6 +153,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
 
 			// Vector dimension is taken from the first pattern, so _datos_ must not be empty.
 			redSOM.InicializaRed(_tipoInicioRed_, _datos_[0].Length);
+			cuantizacion.DistanciaMD = redSOM.DistanciaMD;
 
 			for (int i = 0; i < redSOM.Iteraciones; ++i)
 			{
@@ -205,6 +206,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
 			etiquetasAux = new int[_etiquetas_.Length];
 
 			redSOM.InicializaRed(_inicioRed_);
+			cuantizacion.DistanciaMD = redSOM.DistanciaMD;
 
 			for (int i = 0; i < redSOM.Iteraciones; ++i)
 			{
@@ -249,6 +251,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
 			int nPatrones = _datos_.Length;
 
 			etiquetasAux = new int[_etiquetas_.Length];
+			cuantizacion.DistanciaMD = redSOM.DistanciaMD;
 
 			for (int i = 0; i < redSOM.Iteraciones; ++i)
 			{
