@@ -194,6 +194,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
             int noElementos = _datos_.Length;
             etiquetasAux = new int[_etiquetas_.Length];
 
+            iteracion = 0; //Ser necesita llevar un registro de la iteraciones totales en nSOM
             redSOM.InicializaRed(_inicioRed_); //no hay error cuantización al inicio
 
             for (int nivel = 0; nivel < niveles; nivel++) //Ciclo de niveles en nSOM
@@ -201,8 +202,8 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
                 iteracionesXnivel = (iteracionesTotales % niveles - nivel) > 0 ? iteracionesTotales / niveles + 1 : iteracionesTotales / niveles;
                 for (int iteraciones = 0; iteraciones < iteracionesXnivel; iteraciones++)//Se entrena a cada nivel nSOM
                 {
-                    // Progress number computed from level and step rather than a running counter.
-                    iteracion = (nivel + 1) * (iteraciones + 1);
+                    // Progress number is a running counter across all levels.
+                    iteracion++;
                     proceso = "Iteración " + (iteracion) + " ...";
                     OnChanged(EventArgs.Empty);
                     //En cada iteración se reinician los conjuntos, ya que se calculan nuevamente sobre los vectores de referencia actuales
@@ -222,7 +223,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
                     redSOM.ActualizaVectoresReferencia(iteraciones);
                     cuantizacion.Calcula(redSOM.Red, _datos_, out matrizE, out suma);
                     redSOM.AgregaErroresCuantizacion(matrizE);
-                    erroresCuantizacion[iteraciones] = suma;
+                    erroresCuantizacion[iteracion - 1] = suma;
                 }
                 if (p * 2 != 96)
                 {
@@ -247,12 +248,13 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
             int bmu;
             int noElementos = _datos_.Length;
             etiquetasAux = new int[_etiquetas_.Length];
+            iteracion = 0;
             for (int nivel = 0; nivel < niveles; nivel++) //Ciclo de niveles en nSOM
             {
                 iteracionesXnivel = (iteracionesTotales % niveles - nivel) > 0 ? iteracionesTotales / niveles + 1 : iteracionesTotales / niveles;
                 for (int iteraciones = 0; iteraciones < iteracionesXnivel; iteraciones++) //Se entrena a cada nivel nSOM
                 {
-                    iteracion = (nivel + 1) * (iteraciones + 1);
+                    iteracion++;
                     proceso = "Iteración " + (iteracion) + " ...";
                     OnChanged(EventArgs.Empty);
                     //En cada iteración se reinician los conjuntos, ya que se calculan nuevamente sobre los vectores de referencia actuales
@@ -272,7 +274,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
                     redSOM.ActualizaVectoresReferencia(iteraciones);
                     cuantizacion.Calcula(redSOM.Red, _datos_, out matrizE, out suma);
                     redSOM.AgregaErroresCuantizacion(matrizE);
-                    erroresCuantizacion[iteraciones] = suma;
+                    erroresCuantizacion[iteracion - 1] = suma;
                 }
                 if (p * 2 != 96)
                 {
