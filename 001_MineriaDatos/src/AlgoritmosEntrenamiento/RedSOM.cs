@@ -594,7 +594,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
                     redAuxiliar[i, j] = new NeuronaSOM(new int[] { i, j }, (double[])terminoVec.Clone());
             // Reads red[i+1, i], so the old grid needs at least i+2 rows, and the new one needs
             // (2i+1) rows and 2i columns.
-            for (int i = 0; i <= k; i += 2)
+            for (int i = 0; i < k; i += 2)
             {
                 redAuxiliar[(i * 2), (i * 2)].VectorReferencia = (double[])red[i, i].VectorReferencia.Clone();
                 redAuxiliar[(i * 2), (i * 2)].ConjuntoVoronoi = (ArrayList)red[i, i].ConjuntoVoronoi.Clone();
@@ -617,6 +617,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
             while (k < renglones)
             {
                 terminoVect = ter = 0.0;
+                val = new double[nc];
                 valor = 0;
                 columnaIndice = redAuxiliar[k - 1, k].CardinalidadConjuntoVoronoi();
                 indGan = columnaIndice;
@@ -633,8 +634,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
                     val = SumaVectores(val, PorEscalar(terminoVect, redAuxiliar[k - 1, k].CentroideVoronoi));
                 }
                 // Every term scales the same centroid, so the result equals that centroid whenever
-                // ter is not 0. Note that val is never reset, so it carries over between passes of
-                // the loop.
+                // ter is not 0. Note that val is reset at the start of each pass of the loop.
                 red[k - 1, k].VectorReferencia = PorEscalar(1 / ter, val);
 
                 k += 2;
