@@ -55,7 +55,8 @@ namespace MineriaDatos.DistanciaMultidimensional
 			{
 				for(i=0; i<tam; i++)
 				{
-					distancia += Math.Abs(_X_[i]-_Y_[i])/(Math.Abs(_X_[i])+Math.Abs(_Y_[i]));
+					if(_X_[i] != 0 || _Y_[i] != 0)
+						distancia += Math.Abs(_X_[i]-_Y_[i])/(Math.Abs(_X_[i])+Math.Abs(_Y_[i]));
 				}
 			}
 			else
@@ -81,8 +82,9 @@ namespace MineriaDatos.DistanciaMultidimensional
 			{
 				for(i=0; i<componentesDefinidas.Count; i++)
 				{
-					distancia = distancia + Math.Abs(_X_[(int)componentesDefinidas[i]]-_Y_[(int)componentesDefinidas[i]])
-						/(Math.Abs(_X_[(int)componentesDefinidas[i]])+Math.Abs(_Y_[(int)componentesDefinidas[i]]));
+					if(_X_[(int)componentesDefinidas[i]] != 0 || _Y_[(int)componentesDefinidas[i]] != 0)
+						distancia = distancia + Math.Abs(_X_[(int)componentesDefinidas[i]]-_Y_[(int)componentesDefinidas[i]])
+							/(Math.Abs(_X_[(int)componentesDefinidas[i]])+Math.Abs(_Y_[(int)componentesDefinidas[i]]));
 				}
 			}
 			else
