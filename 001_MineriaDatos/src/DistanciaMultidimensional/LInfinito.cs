@@ -81,7 +81,6 @@ namespace MineriaDatos.DistanciaMultidimensional
 					if(i == j)
 					{
 						resultado = maxDiference;
-						resultado = 0.0;
 						break;
 					}
 				}
@@ -240,17 +239,17 @@ namespace MineriaDatos.DistanciaMultidimensional
 			maximosV1 = new Maximos();
 			maximosV2= new Maximos();
 
-			double max1 = _X_[0];
-			int index1 = 0;
+			int index1 = componentesDefinidas.Count > 0 ? (int)componentesDefinidas[0] : 0;
+			double max1 = _X_[index1];
 			maximosV1.addMax(max1, index1);
-			double max2 = _Y_[0];
-			int index2 = 0;
+			int index2 = index1;
+			double max2 = _Y_[index2];
 			maximosV2.addMax(max2, index2);
 
 			maxDiference = 0;
 
-			// Only the listed components are scanned, but the starting maximum is still taken from
-			// position 0.
+			// Only the listed components are scanned, and the starting maximum is taken from
+			// the first listed component.
 			for(int i=0; i<componentesDefinidas.Count; i++)
 			{
 				if(_X_[(int)componentesDefinidas[i]] > max1)
