@@ -23,8 +23,8 @@ namespace MineriaDatos.Matrices
 		private System.ComponentModel.Container components = null;
 
 		/// <summary>
-		/// Backing table for the grid; RecuperaEstado replaces it with the loaded table without
-		/// rebinding dataGrid1.DataSource.
+		/// Backing table for the grid; RecuperaEstado replaces it with the loaded table and
+		/// rebinds dataGrid1.DataSource.
 		/// </summary>
 		private DataTable	tabla;
 		public delegate void ChangedEventHandler( System.Object sender, System.EventArgs e );
@@ -327,9 +327,9 @@ namespace MineriaDatos.Matrices
 		{
 			DataSet d = new DataSet();
 			d.ReadXml(_nombreArchivo_);
-			// Only the first table of the file is kept; the grid still shows the previous table
-			// until rebound.
+			// Only the first table of the file is kept; the grid is rebound to it.
 			tabla = d.Tables[0];
+			dataGrid1.DataSource = tabla.DefaultView;
 		}
 
 		/// <summary>
