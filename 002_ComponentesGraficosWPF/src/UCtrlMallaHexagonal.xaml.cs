@@ -80,10 +80,11 @@ namespace ComponentesGraficosWPF
             }
             set
             {
-                // The new matrix is accepted only when both its outer length and the length of its
-                // first row match the current matrix; it is not redrawn here, and the new colours
+                // While no matrix is held any matrix is accepted; otherwise the new matrix is
+                // accepted only when both its outer length and the length of its first row match
+                // the current matrix; it is not redrawn here, and the new colours
                 // appear at the next redraw or fill reset.
-                if (coloresHexagonos.Length == value.Length && coloresHexagonos[0].Length == value[0].Length)
+                if (coloresHexagonos == null || (coloresHexagonos.Length == value.Length && coloresHexagonos[0].Length == value[0].Length))
                     coloresHexagonos = value;
                 else
                     System.Windows.MessageBox.Show("La matriz de colores que intenta establecer no tiene las mismas dimensiones que la actual", "Dimensiones diferentes", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
@@ -241,6 +242,8 @@ namespace ComponentesGraficosWPF
                         // is ever drawn as a label; it is appended to the target cell, so if the
                         // target already had entries the moved text is not the one drawn there on
                         // the next redraw.
+                        if (etiquetasAños[newI][newJ] == null)
+                            etiquetasAños[newI][newJ] = new System.Collections.ArrayList();
                         etiquetasAños[newI][newJ].Add(etiquetasAños[beforeI][beforeJ][0]);
                         etiquetasAños[beforeI][beforeJ].RemoveAt(0);
                     }
@@ -287,8 +290,23 @@ namespace ComponentesGraficosWPF
                 // Children are cleared first because dibujaMalla(int, int, Color[][]) only adds
                 // shapes; without this every resize or label change would stack another copy of
                 // the grid.
+                ArrayList anteriores = new ArrayList(hexagonosSeleccionados);
+                hexagonosSeleccionados.Clear();
                 this.areaDibujo.Children.Clear();
                 dibujaMalla(centrosHexagonos.Length, centrosHexagonos[0].Length, this.coloresHexagonos);
+                // The selection is carried over to the new hexagons at the same column and row.
+                foreach (System.Windows.Shapes.Polygon anterior in anteriores)
+                {
+                    foreach (UIElement hijo in this.areaDibujo.Children)
+                    {
+                        System.Windows.Shapes.Polygon nuevo = hijo as System.Windows.Shapes.Polygon;
+                        if (nuevo != null && anterior.Tag.Equals(nuevo.Tag))
+                        {
+                            hexagonosSeleccionados.Add(nuevo);
+                        }
+                    }
+                }
+                dibujaHexagonosSeleccionados();
             }
         }
 
