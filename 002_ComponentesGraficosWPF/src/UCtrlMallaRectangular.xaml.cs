@@ -49,9 +49,8 @@ namespace ComponentesGraficosWPF
         }
 
         /// <summary>
-        /// A new matrix is taken only when its row count and first-row length match the current
-        /// one; otherwise it is rejected with a message box. This setter cannot run before colours
-        /// exist.
+        /// A new matrix is taken when no colours exist yet, or when its row count and first-row
+        /// length match the current one; otherwise it is rejected with a message box.
         /// </summary>
         public Color[][] ColoresCuadrados
         {
@@ -59,7 +58,7 @@ namespace ComponentesGraficosWPF
             set
             {
                 Color[][] nuCol = value;
-                if (coloresCuadrados.Length == nuCol.Length && coloresCuadrados[0].Length == nuCol[0].Length)
+                if (coloresCuadrados == null || (coloresCuadrados.Length == nuCol.Length && coloresCuadrados[0].Length == nuCol[0].Length))
                 {
                     this.coloresCuadrados = value;
                 }
@@ -100,8 +99,23 @@ namespace ComponentesGraficosWPF
             // the old polygons are not kept under the new ones.
             if (verticesSupIzqCuadrados != null)
             {
+                ArrayList anteriores = new ArrayList(cuadradosSeleccionados);
+                cuadradosSeleccionados.Clear();
                 areaDibujoCuadrado.Children.Clear();
                 dibujaMalla(verticesSupIzqCuadrados.Length, verticesSupIzqCuadrados[0].Length, coloresCuadrados);
+                // The selection is carried over to the new polygons at the same column and row.
+                foreach (Polygon anterior in anteriores)
+                {
+                    foreach (UIElement hijo in areaDibujoCuadrado.Children)
+                    {
+                        Polygon nuevo = hijo as Polygon;
+                        if (nuevo != null && nuevo.Tag.Equals(anterior.Tag))
+                        {
+                            cuadradosSeleccionados.Add(nuevo);
+                        }
+                    }
+                }
+                dibujaCuadradosSeleccionados();
             }
         }
 
@@ -115,9 +129,9 @@ namespace ComponentesGraficosWPF
 				coloresCuadrados = colores;
 			}
             
-            // The side divides the shorter of height and width by the number of rows only, so with
-            // more columns than rows the grid can reach past the right edge.
-            double lado = ActualHeight < ActualWidth ? ActualHeight / numeroDeCuadradosV : ActualWidth / numeroDeCuadradosV;
+            // The side is the smaller of height per row and width per column, so the grid fits
+            // inside the control.
+            double lado = Math.Min(ActualHeight / numeroDeCuadradosV, ActualWidth / numeroDeCuadradosH);
             double INICIO_HORIZONTAL = 0; 
             double INICIO_VERTICAL = 0;
             
