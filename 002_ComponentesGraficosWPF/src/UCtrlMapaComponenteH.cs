@@ -149,12 +149,12 @@ namespace ComponentesGraficosWPF
 		}
 
 		/// <summary>
-		/// This sets the check of the labels menu item, not of the years item.
+		/// Sets the grid flag and the check of the years menu item together.
 		/// </summary>
 		public void drawYearsLabels(bool drawC)
 		{
 			uCtrlMallaHexagonal1.DrawYearsLabels = drawC;
-            drawLabelsToolStripMenuItem.Checked = drawC;
+            drawYearsToolStripMenuItem.Checked = drawC;
 		}
 
         public string NombreComponente
@@ -314,12 +314,13 @@ namespace ComponentesGraficosWPF
         }
 
         /// <summary>
-        /// This reads the check of the labels item, because the years item has no CheckOnClick and
-        /// its own check never changes.
+        /// The years item has no CheckOnClick, so its own check is toggled here before it is
+        /// read.
         /// </summary>
         private void drawYearsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            uCtrlMallaHexagonal1.DrawYearsLabels = drawLabelsToolStripMenuItem.Checked;
+            drawYearsToolStripMenuItem.Checked = !drawYearsToolStripMenuItem.Checked;
+            uCtrlMallaHexagonal1.DrawYearsLabels = drawYearsToolStripMenuItem.Checked;
         }
 
 		/// <summary>
