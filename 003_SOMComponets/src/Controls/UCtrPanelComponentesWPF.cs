@@ -271,7 +271,8 @@ namespace SOMComponets.Controls
                 {
                     // A name with more than one dot keeps only the part before the first dot, so
                     // "a.b.png" gives "a0.png".
-                    String[] fileNameNoExt = fileName.Split('.');
+                    String[] fileNameNoExt = System.IO.Path.GetFileName(fileName).Split('.');
+                    fileNameNoExt[0] = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(fileName), fileNameNoExt[0]);
                     if (fileNameNoExt.Length == 2)
                     {
                         UCtrlMapaComponenteH cc = (UCtrlMapaComponenteH)flowLayoutPanel.Controls[i];
