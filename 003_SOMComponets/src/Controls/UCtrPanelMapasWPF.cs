@@ -389,9 +389,15 @@ namespace SOMComponets.Controls
 
         private void drawColorsMapToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Adds the colour map on every click, even when the menu item has just been unchecked,
-            // so repeated clicks stack several copies.
-            agregaMapaColores();
+            // Drops any shown colour map, then adds one back only while the menu item is checked.
+            for (int i = flowLayoutPanel.Controls.Count - 1; i >= 0; i--)
+            {
+                var m = (ComponentesGraficosWPF.UCtrlMapa)flowLayoutPanel.Controls[i];
+                if (m.NombreMapa == "Colores")
+                    m.Dispose();
+            }
+            if (drawColorsMapToolStripMenuItem.Checked)
+                agregaMapaColores();
         }
 
         public void modificaTamaño(int incremento)
@@ -428,15 +434,16 @@ namespace SOMComponets.Controls
                     // extension. For other names, everything after the first dot is dropped and
                     // ".png" is appended. Example: "out.png" becomes "out_UMatrix.png", and
                     // "a.b.png" becomes "aUMatrix.png".
-                    string[] ss = nombreF.Split('.');
+                    string dir = System.IO.Path.GetDirectoryName(nombreF);
+                    string[] ss = System.IO.Path.GetFileName(nombreF).Split('.');
                     var mmpa = (ComponentesGraficosWPF.UCtrlMapa)flowLayoutPanel.Controls[i];
                     if (ss.Length == 2)
                     {
-                        mmpa.ExportToPng(ss[0] + "_" + mmpa.NombreMapa + "." + ss[1]);
+                        mmpa.ExportToPng(System.IO.Path.Combine(dir, ss[0] + "_" + mmpa.NombreMapa + "." + ss[1]));
                     }
                     else
                     {
-                        mmpa.ExportToPng(ss[0] + mmpa.NombreMapa + ".png");
+                        mmpa.ExportToPng(System.IO.Path.Combine(dir, ss[0] + mmpa.NombreMapa + ".png"));
                     }
                 }
             }
