@@ -196,6 +196,11 @@ namespace SOMComponets.Controls
         private void fillTree(string tree)
         {
             changeCursor( Cursors.WaitCursor );
+            if (treeView.Nodes.Count == 0)
+            {
+                changeCursor( Cursors.Default );
+                return;
+            }
             TreeNode aux = treeView.Nodes[0];
             TreeNode nodoCurrent = treeView.Nodes[0];
             int father = 0;
@@ -335,6 +340,10 @@ namespace SOMComponets.Controls
             }
             else
             {
+                if (!chboxExplode.Checked)
+                {
+                    numberOfChecked = 0;
+                }
                 lbNoColumns.Text = ltBoxColums.Items.Count.ToString();
                 lbNoRows.Text = ltBoxRows.Items.Count.ToString();
                 return;
