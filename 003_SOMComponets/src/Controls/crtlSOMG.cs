@@ -516,7 +516,7 @@ namespace SOMComponets.Controls
             }
             somTrainer.preparTraning(iteraciones, allSam, samples);
             //if the algorithm used is Batch SoM
-            if (this.batchSOMToolStripMenuItem.Checked)
+            if (somTrainer is NET.Batch.BatchSOMTrainer)
             {
                 if (this.kMeansToolStripMenuItem.Checked)
                 {
@@ -932,6 +932,7 @@ namespace SOMComponets.Controls
 
         private void toolStripButtonComponents_Click(object sender, EventArgs e)
         {
+            if (X == null) return;
             frmSeleccionCoordenadas nSC = new frmSeleccionCoordenadas(coordToGraph, X[0].Length);
             if (nSC.ShowDialog(this).Equals(DialogResult.OK))
             {
@@ -1435,12 +1436,12 @@ namespace SOMComponets.Controls
                 ArrayList vectorsQuantized = garderelUserControl.net.neurons[i][j].voronoiVectors;
                 if (vectorsQuantized.Count > 0)
                 {
-                    // One row is added per quantized vector. Labels are matched by position, so
-                    // each neuron's label list must be at least as long as its Voronoi set.
+                    // One row is added per quantized vector. Labels are matched by position, and
+                    // rows beyond the neuron's label list are left without a label.
                     dataGridViewAsociatedFeatures.Rows.Add(vectorsQuantized.Count);
                     for (int l = 0; l < vectorsQuantized.Count; l++)
                     {
-                        dataGridViewAsociatedFeatures.Rows[l].Cells[0].Value = labels[l];
+                        dataGridViewAsociatedFeatures.Rows[l].Cells[0].Value = l < labels.Count ? labels[l] : null;
                         for (int h = 0; h < ne; h++)
                         {
                             dataGridViewAsociatedFeatures.Rows[l].Cells[h + 1].Value = ((double[])vectorsQuantized[l])[h];
