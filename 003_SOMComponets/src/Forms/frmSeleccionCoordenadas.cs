@@ -99,6 +99,7 @@ namespace SOMComponets.Forms
 			// 
 			// cbX1
 			// 
+			this.cbX1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbX1.Location = new System.Drawing.Point(24, 29);
 			this.cbX1.Name = "cbX1";
 			this.cbX1.Size = new System.Drawing.Size(64, 21);
@@ -106,6 +107,7 @@ namespace SOMComponets.Forms
 			// 
 			// cbX2
 			// 
+			this.cbX2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbX2.Location = new System.Drawing.Point(104, 29);
 			this.cbX2.Name = "cbX2";
 			this.cbX2.Size = new System.Drawing.Size(64, 21);
@@ -113,6 +115,7 @@ namespace SOMComponets.Forms
 			// 
 			// cbX3
 			// 
+			this.cbX3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbX3.Location = new System.Drawing.Point(184, 29);
 			this.cbX3.Name = "cbX3";
 			this.cbX3.Size = new System.Drawing.Size(64, 21);
