@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace SOMComponets.Forms
@@ -58,10 +59,10 @@ namespace SOMComponets.Forms
 		/// </summary>
 		public double Alfa
         {
-            // Parsed on every read with the current culture, so text that is empty or not a number
+            // Parsed on every read with the invariant culture, so text that is empty or not a number
             // throws here, not when the dialog closes; the default 0.85 expects a dot decimal
             // separator.
-            get { return Double.Parse(this.txtAlfa.Text); }
+            get { return Double.Parse(this.txtAlfa.Text, CultureInfo.InvariantCulture); }
         }
 
         private void btnAccept_Click(object sender, EventArgs e)
