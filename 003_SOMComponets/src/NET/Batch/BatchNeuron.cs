@@ -97,7 +97,7 @@ namespace SOMComponets.NET.Batch
                 System.Threading.Thread.Sleep(7);
                 System.Random r = new System.Random();
                 for (int i = 0; i < w.Length; i++)
-                    w[i] = r.Next((int)max);
+                    w[i] = r.NextDouble() * max;
             }
             else
             {
