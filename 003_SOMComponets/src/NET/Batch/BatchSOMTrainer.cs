@@ -312,8 +312,8 @@ namespace SOMComponets.NET.Batch
         }
 
         /// <summary>
-        /// Also clears the activations, but not voronoiLabels, so the labels keep building up
-        /// across calls to the last-time and k-means steps.
+        /// Also clears the activations and voronoiLabels, so the labels always match the current
+        /// Voronoi vectors.
         /// </summary>
         private void cleanVoronois()
         {
@@ -323,6 +323,7 @@ namespace SOMComponets.NET.Batch
                 {
                     garderelUserControl.net.neurons[i][j].voronoiVectors.Clear();
                     garderelUserControl.net.neurons[i][j].voronoiActivations.Clear();
+                    garderelUserControl.net.neurons[i][j].voronoiLabels.Clear();
                 }
             }
         }
