@@ -256,6 +256,8 @@ namespace SOMComponets.NET.GHRBatchMap
                         else if (i + 1 < currentLayer.ns)
                         {
                             grow(layer, i + 1, j);
+                            ((GHRBatchMapNeuron)currentLayer.neurons[i][j]).HasGrown = true;
+                            competeChildrenForVornoi(((GHRBatchMapNeuron)currentLayer.neurons[i][j]).voronoiVectors, i + 1, j, layer + 1);
                         }
                     }
                 }
@@ -754,6 +756,7 @@ namespace SOMComponets.NET.GHRBatchMap
             double mult, mult_XXX = 0, mult_XXx = 0, mult_xxX = 0, mult_xxx = 0, mult_Xxx = 0, mult_xXx = 0, mult_xXX = 0;
             // kronecCompound of a cell with itself is 1.
             mult = layer.neurons[i][j].voronoiVectors.Count * kronecCompound(i, j, i, j);
+            ((GHRBatchMapNeuron)layer.neurons[i][j]).calculaCnetroideVoronoi();
             if (i + 1 < layer.neurons.Length)
             {
                 if (((GHRBatchMapNeuron)layer.neurons[i + 1][j]).isDaughter)
