@@ -46,10 +46,9 @@ namespace SOMComponets.NET
 				for(int j=0;j<numNS;j++)
 				{
 					neurons[i][j] = new Neuron(numNE,i,j,maxComponentData,this.ns);
-					// The name number is i*numNE + j, using the input size, not the grid side; it
-					// is unique only when numNE >= numNS, and Convert.ToUInt16 throws once it
-					// passes 65535.
-					neurons[i][j].nameUint = Convert.ToUInt16(i * numNE + j);
+					// The name number is i*numNS + j, row-major grid order; Convert.ToUInt16
+					// throws once it passes 65535.
+					neurons[i][j].nameUint = Convert.ToUInt16(i * numNS + j);
 				}
 			}
 		}
@@ -66,7 +65,7 @@ namespace SOMComponets.NET
                 for (int j = 0; j < numNS; j++)
                 {
                     neurons[i][j] = new Neuron(numNE, i, j, random, size);
-                    neurons[i][j].nameUint = Convert.ToUInt16(i * numNE + j);
+                    neurons[i][j].nameUint = Convert.ToUInt16(i * numNS + j);
                 }
             }
         }
@@ -84,7 +83,7 @@ namespace SOMComponets.NET
                 for (int j = 0; j < numNS; j++)
                 {
                     neurons[i][j] = new Neuron(numNE, i, j, random, size);
-                    neurons[i][j].nameUint = Convert.ToUInt16(i * numNE + j);
+                    neurons[i][j].nameUint = Convert.ToUInt16(i * numNS + j);
                 }
             }
         }
@@ -101,7 +100,7 @@ namespace SOMComponets.NET
 				for(int j=0;j<numNS;j++)
 				{
 					neurons[i][j] = new Neuron(numNE,i,j,random);
-					neurons[i][j].nameUint = Convert.ToUInt16(i * numNE + j);
+					neurons[i][j].nameUint = Convert.ToUInt16(i * numNS + j);
 				}
 			}
 		}
@@ -119,7 +118,7 @@ namespace SOMComponets.NET
                 for (int j = 0; j < numNS; j++)
                 {
                     neurons[i][j] = new Neuron(numNE, i, j, random);
-                    neurons[i][j].nameUint = Convert.ToUInt16(i * numNE + j);
+                    neurons[i][j].nameUint = Convert.ToUInt16(i * numNS + j);
                 }
             }
         }
@@ -137,7 +136,7 @@ namespace SOMComponets.NET
 				for(int j=0;j<numNS;j++)
 				{
 					neurons[i][j] = new Neuron(numNE,i,j,random,data);
-					// This constructor alone numbers by i*numNS + j, which is row-major grid
+					// This constructor numbers by i*numNS + j, which is row-major grid
 					// order.
 					neurons[i][j].nameUint = System.Convert.ToUInt16(i*numNS + j);
 				}
@@ -310,9 +309,9 @@ namespace SOMComponets.NET
 		{
 			double sum = 0,p=0;
 
-			// The column to the left brings the left neuron and the two left diagonals together
-			// with the neurons above and below; the right column adds only its diagonals, so each
-			// neighbour is counted once.
+			// The column to the left brings the left neuron and the two left diagonals, the
+			// neurons above and below are added apart, and the right column adds only its
+			// neuron and diagonals, so each neighbour is counted once.
 			if (j-1>-1)
 			{
 				sum = sum+neurons[i][j].getDistancia(neurons[i][j-1]);
@@ -320,15 +319,23 @@ namespace SOMComponets.NET
 				if (i-1>-1)
 				{
 					sum = sum+neurons[i][j].getDistancia(neurons[i-1][j-1]);
-					sum = sum+neurons[i][j].getDistancia(neurons[i-1][j]);
-					p+=2;
+					p++;
 				}
 				if (i+1<neurons.Length)
 				{
 					sum = sum+neurons[i][j].getDistancia(neurons[i+1][j-1]);
-					sum = sum+neurons[i][j].getDistancia(neurons[i+1][j]);
-					p+=2;
+					p++;
 				}
+			}
+			if (i-1>-1)
+			{
+				sum = sum+neurons[i][j].getDistancia(neurons[i-1][j]);
+				p++;
+			}
+			if (i+1<neurons.Length)
+			{
+				sum = sum+neurons[i][j].getDistancia(neurons[i+1][j]);
+				p++;
 			}
 			if (j+1<neurons[0].Length)
 			{
