@@ -376,6 +376,7 @@ namespace SOMComponets.NET
                 setToolTextBatch("" + garderelUserControl.net.iterAllSamples);
 
                 stepAllSamples(t);
+                i_step = 0;
                 calculateError();
             }
             somEval.calculateIndividualsErrors(garderelUserControl.net);
@@ -408,6 +409,7 @@ namespace SOMComponets.NET
                 setToolTextBatch("" + t);
 
                 stepAllSamples(t, visualization);
+                i_step = 0;
 
                 progresine += X.Length;
 
@@ -445,6 +447,7 @@ namespace SOMComponets.NET
                 setToolTextBatch("" + garderelUserControl.net.iterAllSamples);
 
                 stepAllSamplesWithOutDraw(t);
+                i_step = 0;
                 calculateError();
             }
             somEval.calculateIndividualsErrors(garderelUserControl.net);
