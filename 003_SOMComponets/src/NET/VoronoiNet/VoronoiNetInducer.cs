@@ -169,10 +169,10 @@ namespace SOMComponets.NET.VoronoiNet
         {
             double act = trainedNet.neurons[0][0].getActiva(x, trainedNet.somParameters.distanciaMD);
             Neuron win = trainedNet.neurons[0][0];
-            // The second winner starts at the centre neuron and is only replaced by a neuron whose
-            // activation is above the current winner's and below secondAct.
-            double secondAct = trainedNet.neurons[trainedNet.ns / 2][trainedNet.ns / 2].getActiva(x,trainedNet.somParameters.distanciaMD);
-            secondWinner = trainedNet.neurons[trainedNet.ns / 2][trainedNet.ns / 2];
+            // The second winner is the neuron with the lowest activation other than the winner;
+            // it stays equal to the winner only when the map has a single neuron.
+            double secondAct = double.MaxValue;
+            secondWinner = win;
             for (int i = 0; i < trainedNet.ns; i++)
             {
                 for (int j = 0; j < trainedNet.ns; j++)
@@ -180,12 +180,14 @@ namespace SOMComponets.NET.VoronoiNet
                     double act2 = trainedNet.neurons[i][j].getActiva(x, trainedNet.somParameters.distanciaMD);
                     if (act2 < act)
                     {
+                        secondWinner = win;
+                        secondAct = act;
                         win = trainedNet.neurons[i][j];
-                        // A neuron that becomes the new winner does not push the previous winner
+                        // A neuron that becomes the new winner pushes the previous winner
                         // into second place.
                         act = trainedNet.neurons[i][j].activacion;
                     }
-                    else if (act2 > act)
+                    else if (trainedNet.neurons[i][j] != win)
                     {
                         if (act2 < secondAct)
                         {
