@@ -35,9 +35,11 @@ namespace SOMComponets.NET.somMary
             {
                 for (int i = 0; i < tamaño; i++)
                 {
-                    // When both components are zero this term is 0/0 and gives NaN, which spreads
-                    // through the sum.
-                    sumatoria = sumatoria + (Math.Abs(X[i] - Y[i])) / (Math.Abs(X[i]) + Math.Abs(Y[i]));
+                    // When both components are zero this term would be 0/0, so it is counted as
+                    // zero.
+                    double denominador = Math.Abs(X[i]) + Math.Abs(Y[i]);
+                    if (denominador != 0)
+                        sumatoria = sumatoria + (Math.Abs(X[i] - Y[i])) / denominador;
                 }
             }
             else return -1.0;
