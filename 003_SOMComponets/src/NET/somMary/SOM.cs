@@ -441,6 +441,8 @@ namespace SOMComponets.NET.somMary {
 								exp = 0;
 							// Falls linearly from 0.95 at the first epoch to 0 at the last.
 							decimento = 0.95 * ((iteraciones-j) / (iteraciones-1.0));
+							if (decimento.Equals (Double.NaN))
+								decimento = 0;
 							vecindades [i, j-1] = exp * decimento;
 						}
 					}
