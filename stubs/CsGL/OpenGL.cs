@@ -60,7 +60,7 @@ namespace CsGL.OpenGL
         internal const uint GL_NEAREST = 0x2600;
         internal const uint GL_LIST_INDEX = 0x0B33;
         internal const uint GL_RENDER_MODE = 0x0C40;
-        internal const uint GL_PACK_ALIGNMENT = 0x0D05;
+        public const uint GL_PACK_ALIGNMENT = 0x0D05;
         internal const uint GL_UNPACK_ALIGNMENT = 0x0CF5;
 
         [DllImport(LibGL)] public static extern void glBegin(uint mode);
@@ -102,6 +102,7 @@ namespace CsGL.OpenGL
         [DllImport(LibGL)] public static extern void glPopName();
 
         [DllImport(LibGL)] public static extern void glReadBuffer(uint mode);
+        [DllImport(LibGL)] public static extern void glPixelStorei(uint pname, int param);
 
         [DllImport(LibGL, EntryPoint = "glCallList")] static extern void CallList(uint list);
         [DllImport(LibGL, EntryPoint = "glSelectBuffer")] static extern void SelectBuffer(int size, IntPtr buffer);

@@ -85,6 +85,7 @@ namespace SOMComponets.Templates
         public void saveImage()
         {
             byte[] buffer = new byte[Width * Height * 3];
+            OpenGL.OpenGL.glPixelStorei(OpenGL.OpenGL.GL_PACK_ALIGNMENT, 1);
 
             OpenGL.OpenGL.glReadBuffer(OpenGL.OpenGL.GL_FRONT);
             OpenGL.GL.glReadPixels(0, 0, Width, Height, OpenGL.OpenGL.GL_RGB, OpenGL.OpenGL.GL_UNSIGNED_BYTE, buffer);
@@ -109,6 +110,7 @@ namespace SOMComponets.Templates
         public void saveImage(string fileName)
         {
             byte[] buffer = new byte[Width * Height * 3];
+            OpenGL.OpenGL.glPixelStorei(OpenGL.OpenGL.GL_PACK_ALIGNMENT, 1);
             OpenGL.OpenGL.glReadBuffer(OpenGL.OpenGL.GL_FRONT);
             OpenGL.GL.glReadPixels(0, 0, Width, Height, OpenGL.OpenGL.GL_RGB, OpenGL.OpenGL.GL_UNSIGNED_BYTE, buffer);
             System.Drawing.Bitmap imagen = new System.Drawing.Bitmap(this.Width, this.Height, this.CreateGraphics());
@@ -658,15 +660,23 @@ namespace SOMComponets.Templates
                 if ((i - 1) > -1)
                 {
                     value = value + net.neurons[i][j].getDistancia(net.neurons[i - 1][j - 1]);
-                    value = value + net.neurons[i][j].getDistancia(net.neurons[i - 1][j ]);
-                    count = count + 2;
+                    count = count + 1;
                 }
                 if ((i + 1) < net.neurons.Length)
                 {
                     value = value + net.neurons[i][j].getDistancia(net.neurons[i + 1][j - 1]);
-                    value = value + net.neurons[i][j].getDistancia(net.neurons[i + 1][j]);
-                    count = count + 2;
+                    count = count + 1;
                 }
+            }
+            if ((i - 1) > -1)
+            {
+                value = value + net.neurons[i][j].getDistancia(net.neurons[i - 1][j ]);
+                count = count + 1;
+            }
+            if ((i + 1) < net.neurons.Length)
+            {
+                value = value + net.neurons[i][j].getDistancia(net.neurons[i + 1][j]);
+                count = count + 1;
             }
             if ((j + 1) < net.neurons[0].Length)
             {
