@@ -167,6 +167,7 @@ namespace SOMComponets.Templates
            // Pixels are read from the front buffer, so this must run after the frame has been
            // shown.
            OpenGL.glReadBuffer(GL.GL_FRONT);
+           OpenGL.glPixelStorei(GL.GL_PACK_ALIGNMENT, 1);
            GL.glReadPixels(0,0,Width,Height,GL.GL_RGB, GL.GL_UNSIGNED_BYTE, pixels);
            Bitmap bitmap = new Bitmap(Width, Height,this.CreateGraphics());
            
@@ -190,6 +191,7 @@ namespace SOMComponets.Templates
         {
             byte[] pixels = new byte[Width * Height * 3];
             OpenGL.glReadBuffer(GL.GL_FRONT);
+            OpenGL.glPixelStorei(GL.GL_PACK_ALIGNMENT, 1);
             GL.glReadPixels(0, 0, Width, Height, GL.GL_RGB, GL.GL_UNSIGNED_BYTE, pixels);
             Bitmap bitmap = new Bitmap(Width, Height, this.CreateGraphics());
 
@@ -1376,15 +1378,23 @@ namespace SOMComponets.Templates
                 if (i - 1 > -1)
                 {
                     prom += net.neurons[i][j].getDistancia(net.neurons[i - 1][j - 1]);
-                    prom += net.neurons[i][j].getDistancia(net.neurons[i - 1][j]);
-                    sides = sides + 2;
+                    sides++;
                 }
                 if (i + 1 < net.neurons.Length)
                 {
                     prom += net.neurons[i][j].getDistancia(net.neurons[i + 1][j - 1]);
-                    prom += net.neurons[i][j].getDistancia(net.neurons[i + 1][j]);
-                    sides = sides + 2;
+                    sides++;
                 }
+            }
+            if (i - 1 > -1)
+            {
+                prom += net.neurons[i][j].getDistancia(net.neurons[i - 1][j]);
+                sides++;
+            }
+            if (i + 1 < net.neurons.Length)
+            {
+                prom += net.neurons[i][j].getDistancia(net.neurons[i + 1][j]);
+                sides++;
             }
             if (j + 1 < net.neurons[0].Length)
             {
@@ -1428,18 +1438,26 @@ namespace SOMComponets.Templates
                 {
                     prom += net.neurons[i][j].getDistancia(net.neurons[i - 1][j - 1]) * weight[i - 1][j - 1];
                     weightAcum += weight[i - 1][j - 1];
-                    prom += net.neurons[i][j].getDistancia(net.neurons[i - 1][j]) * weight[i - 1][j];
-                    weightAcum += weight[i - 1][j];
-                    sides = sides + 2;
+                    sides++;
                 }
                 if (i + 1 < net.neurons.Length)
                 {
                     prom += net.neurons[i][j].getDistancia(net.neurons[i + 1][j - 1]) * weight[i + 1][j - 1];
                     weightAcum += weight[i + 1][j - 1];
-                    prom += net.neurons[i][j].getDistancia(net.neurons[i + 1][j]) * weight[i + 1][j];
-                    weightAcum += weight[i + 1][j];
-                    sides = sides + 2;
+                    sides++;
                 }
+            }
+            if (i - 1 > -1)
+            {
+                prom += net.neurons[i][j].getDistancia(net.neurons[i - 1][j]) * weight[i - 1][j];
+                weightAcum += weight[i - 1][j];
+                sides++;
+            }
+            if (i + 1 < net.neurons.Length)
+            {
+                prom += net.neurons[i][j].getDistancia(net.neurons[i + 1][j]) * weight[i + 1][j];
+                weightAcum += weight[i + 1][j];
+                sides++;
             }
             if (j + 1 < net.neurons[0].Length)
             {
@@ -1667,9 +1685,8 @@ namespace SOMComponets.Templates
             // the viewport height. The 2x2 region limits hits to what lies around the cursor.
             GL.gluPickMatrix(x, (viewport[3] - y), 2, 2, viewport);
 
-            // The aspect ratio and far plane here differ from those in reshape, so picking uses
-            // its own frustum.
-            GLU.gluPerspective(45.0, (float)Right / (float)Bottom, .1f, 150.0);
+            // The aspect ratio and far plane match reshape, so picking hits only what is drawn.
+            GLU.gluPerspective(45.0, (float)Width / (float)Height, .1f, 100.0);
 
             OpenGL.glMatrixMode(GL.GL_MODELVIEW);
 
@@ -1688,7 +1705,7 @@ namespace SOMComponets.Templates
             // and its name at i * 4 + 3.
             if (hits > 0)
             {
-                int winner = (int)selectionBuffer[1];
+                uint winner = selectionBuffer[1];
                 int temp1 = (int)selectionBuffer[3];
                 for (int i = 1; i < hits; i++)
                 {
@@ -1696,7 +1713,7 @@ namespace SOMComponets.Templates
                     // kept.
                     if (selectionBuffer[i * 4 + 1] < winner)
                     {
-                        winner = (int)selectionBuffer[i * 4 + 1];
+                        winner = selectionBuffer[i * 4 + 1];
                         temp1 = (int)selectionBuffer[i * 4 + 3];
                     }
                 }
