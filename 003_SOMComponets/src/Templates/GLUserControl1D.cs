@@ -112,6 +112,7 @@ namespace SOMComponets.Templates
             // Reads the front buffer, so the capture is whatever was last shown on screen, not an
             // unfinished back buffer.
             OpenGL.glReadBuffer(OpenGL.GL_FRONT);
+            OpenGL.glPixelStorei(OpenGL.GL_PACK_ALIGNMENT, 1);
             GL.glReadPixels(0, 0, Width, Height, OpenGL.GL_RGB, OpenGL.GL_UNSIGNED_BYTE, dest);
             Bitmap bmp = new Bitmap(Width, Height, CreateGraphics());
             // Row y of the buffer is written to bitmap row y unchanged, so the image starts upside
@@ -142,6 +143,7 @@ namespace SOMComponets.Templates
         {
             byte[] dest = new byte[Width * Height * 3];
             OpenGL.glReadBuffer(OpenGL.GL_FRONT);
+            OpenGL.glPixelStorei(OpenGL.GL_PACK_ALIGNMENT, 1);
             GL.glReadPixels(0, 0, Width, Height, OpenGL.GL_RGB, OpenGL.GL_UNSIGNED_BYTE, dest);
             Bitmap bmp = new Bitmap(Width, Height, CreateGraphics());
             for (int y = 0; y < Height; y++)
