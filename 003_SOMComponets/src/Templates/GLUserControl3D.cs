@@ -106,6 +106,7 @@ namespace SOMComponets.Templates
             // Reads the front buffer, so the capture is whatever was last shown on screen, not a
             // frame being drawn.
             CsGL.OpenGL.OpenGL.glReadBuffer(CsGL.OpenGL.OpenGL.GL_FRONT);
+            CsGL.OpenGL.OpenGL.glPixelStorei(CsGL.OpenGL.OpenGL.GL_PACK_ALIGNMENT, 1);
             CsGL.OpenGL.GL.glReadPixels(0, 0, this.Width, this.Height, CsGL.OpenGL.OpenGL.GL_RGB, CsGL.OpenGL.OpenGL.GL_UNSIGNED_BYTE, array);
 
             Bitmap bitmap = new Bitmap(this.Width, this.Height, this.CreateGraphics());
@@ -138,6 +139,7 @@ namespace SOMComponets.Templates
         {
             byte[] array = new byte[this.Width * this.Height * 3];
             CsGL.OpenGL.OpenGL.glReadBuffer(CsGL.OpenGL.OpenGL.GL_FRONT);
+            CsGL.OpenGL.OpenGL.glPixelStorei(CsGL.OpenGL.OpenGL.GL_PACK_ALIGNMENT, 1);
             CsGL.OpenGL.GL.glReadPixels(0, 0, this.Width, this.Height, CsGL.OpenGL.OpenGL.GL_RGB, CsGL.OpenGL.OpenGL.GL_UNSIGNED_BYTE, array);
 
             Bitmap bitmap = new Bitmap(this.Width, this.Height, this.CreateGraphics());
