@@ -112,11 +112,12 @@ namespace SOMComponets.Templates
             int w = this.Width;
             int h = this.Height;
             byte[] dataImag;
-            // Three bytes per pixel (RGB). glReadPixels rows are padded to 4 bytes by default, so
-            // widths not a multiple of 4 shift the rows.
+            // Three bytes per pixel (RGB). Pack alignment is set to 1 so glReadPixels rows are
+            // not padded and any width fits the buffer.
             dataImag = new byte[w * h * 3];
 
             OpenGL.glReadBuffer(OpenGL.GL_BACK);
+            OpenGL.glPixelStorei(OpenGL.GL_PACK_ALIGNMENT, 1);
             GL.glReadPixels(0, 0, w, h, OpenGL.GL_RGB, OpenGL.GL_UNSIGNED_BYTE, dataImag);
 
             Bitmap bp = new Bitmap(w, h, this.CreateGraphics());
@@ -138,6 +139,7 @@ namespace SOMComponets.Templates
             dataImag = new byte[w * h * 3];
 
             OpenGL.glReadBuffer(OpenGL.GL_BACK);
+            OpenGL.glPixelStorei(OpenGL.GL_PACK_ALIGNMENT, 1);
             GL.glReadPixels(0, 0, w, h, OpenGL.GL_RGB, OpenGL.GL_UNSIGNED_BYTE, dataImag);
 
             Bitmap bp = new Bitmap(w, h, this.CreateGraphics());
@@ -511,9 +513,9 @@ namespace SOMComponets.Templates
 	        
             // Window y runs downward; GL's y runs upward from the viewport bottom.
             GL.gluPickMatrix(x, viewport[3] - y, 2, 2, viewport);
-            // The far plane here is 150, while reshape uses 100, so picking can hit objects that
-            // are not drawn.
-            GLU.gluPerspective(45.0f, (float)this.Right / (float) this.Bottom, 0.1f, 150.0f);
+            // The far plane here is 100, matching reshape, so picking hits only objects that
+            // are drawn.
+            GLU.gluPerspective(45.0f, (float)this.Width / (float) this.Height, 0.1f, 100.0f);
             
             OpenGL.glMatrixMode(OpenGL.GL_MODELVIEW);
 
@@ -528,13 +530,13 @@ namespace SOMComponets.Templates
             
 	        if (numberOfHits > 0) 
 	        {
-                int min = (int)selectBuf[1];
+                uint min = selectBuf[1];
                 int idOG = (int)selectBuf[3];
                 for (int i = 1; i < numberOfHits; i++)
                 {
                     if (selectBuf[i * 4 + 1] < min)
                     {
-                        min = (int)selectBuf[i * 4 + 1];
+                        min = selectBuf[i * 4 + 1];
                         idOG = (int)selectBuf[i * 4 + 3];
                     }
                 }
