@@ -48,6 +48,7 @@ namespace SOMComponets.Util
             }
             catch (Exception)
             {
+                throw;
             }
             if (file != null)
             {
@@ -61,7 +62,7 @@ namespace SOMComponets.Util
                         buffer.Add(read.Split(';'));
                 }
             }
-            // Runs even when opening failed, so a missing file ends in a null reference here.
+            // Open errors are rethrown above, so the reader is open here.
             file.Close();
 
             int rows = buffer.Count;
@@ -118,8 +119,8 @@ namespace SOMComponets.Util
 
         /// <summary>
         /// Layout: header of a leading cell then column labels; each data row holds a label then
-        /// values. Splitting on '\n' keeps a trailing '\r' in the last field, and a final newline
-        /// makes an empty row that fails to parse.
+        /// values. Splitting on '\n' keeps a trailing '\r' in the last field; trailing line breaks
+        /// are trimmed before splitting.
         /// </summary>
         public double[][] readM_ReadToEnd(String fileName)
         {
@@ -137,7 +138,7 @@ namespace SOMComponets.Util
                 buffer = file.ReadToEnd();
                 file.Close();
 
-                String[] filas = buffer.Split('\n');
+                String[] filas = buffer.TrimEnd('\r', '\n').Split('\n');
                 int rows = filas.Length;
                 String[] tmp = filas[0].Split(';');
                 labels = new String[tmp.Length - 1];
@@ -177,7 +178,7 @@ namespace SOMComponets.Util
                 buffer = file.ReadToEnd();
                 file.Close();
 
-                String[] filas = buffer.Split('\n');
+                String[] filas = buffer.TrimEnd('\r', '\n').Split('\n');
                 int rows = filas.Length;
                 String[] tmp = filas[0].Split(';');
                 labels = new String[tmp.Length - 1];
@@ -216,6 +217,7 @@ namespace SOMComponets.Util
             }
             catch (Exception)
             {
+                throw;
             }
             if (file != null)
             {
@@ -312,6 +314,7 @@ namespace SOMComponets.Util
             }
             catch (Exception)
             {
+                throw;
             }
             if (file != null)
             {
