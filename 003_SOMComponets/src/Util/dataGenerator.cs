@@ -87,15 +87,20 @@ namespace SOMComponets.Util
         }
 
         /// <summary>
-        /// The array holds (int)(size * size) entries, but the loops step by 1 from -size/2 while
+        /// The array holds one entry per point produced; the loops step by 1 from -size/2 while
         /// below size/2. For even size, such as 4, that gives 4 x 4 = 16 points from -2 to 1. For
-        /// other sizes the count of points produced differs from the array length.
+        /// other sizes the count per axis is the number of such steps.
         /// </summary>
         public double[][] generateGridPoints(double size)
         {
             float fsize = (float)size / 2f;
             int i = 0;
-            double[][] puntos = new double[(int)(size * size)][];
+            int n = 0;
+            for (float x = -fsize; x < fsize; x++)
+            {
+                n++;
+            }
+            double[][] puntos = new double[n * n][];
             // insert initial points
             for (float x = -fsize; x < fsize; x++)
             {
@@ -110,13 +115,18 @@ namespace SOMComponets.Util
         }
 
         /// <summary>
-        /// Same stepping as the 2D grid along each of the three axes; the array length is
-        /// (int)(size^3).
+        /// Same stepping as the 2D grid along each of the three axes; the array length is the
+        /// number of points produced.
         /// </summary>
         public double[][] generate3DGridPoints(double size)
         {
             float fsize = (float)size / 2f;
-            double[][] puntos = new double[(int)(size * size * size)][];
+            int n = 0;
+            for (float x = -fsize; x < fsize; x++)
+            {
+                n++;
+            }
+            double[][] puntos = new double[n * n * n][];
             int i = 0;
             // insert initial points
             for (float x = -fsize; x < fsize; x++)
@@ -799,11 +809,11 @@ namespace SOMComponets.Util
                 double x;
                 if (u < Math.PI)
                 {
-                    x = 6 * Math.Cos(u) * (1 + Math.Sin(u) + r * Math.Cos(u) * Math.Cos(v));
+                    x = 6 * Math.Cos(u) * (1 + Math.Sin(u)) + r * Math.Cos(u) * Math.Cos(v);
                 }
                 else
                 {
-                    x = 6 * Math.Cos(u) * (1 + Math.Sin(u) + r * Math.Cos(v + Math.PI));
+                    x = 6 * Math.Cos(u) * (1 + Math.Sin(u)) + r * Math.Cos(v + Math.PI);
                 }
                 double y;
                 if (u > Math.PI)
