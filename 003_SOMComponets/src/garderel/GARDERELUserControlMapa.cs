@@ -148,6 +148,7 @@ namespace SOMComponets.garderel
 				if (listSom != 0)
 					delLista(listSom);
 				uint lista = Initlista();
+				drawNetU();
 				endLista(lista);
 				listSom = lista;
 			}
