@@ -125,7 +125,7 @@ namespace SOMComponets.garderel
                     this.delLista(listSom);
                 }
                 UInt32 list = this.Initlista();
-                drawNetU();
+                drawNetU(mType);
                 this.endLista(list);
                 listSom = list;
             }
@@ -336,7 +336,7 @@ namespace SOMComponets.garderel
         /// </summary>
         private void calculateMinAmdMaxOnComponent()
         {
-            int indComp = ((int)compMapType);
+            int indComp = this.componentToDraw;
             // The maximum starts from the first unit's weight and the minimum starts at 0, so the
             // stored minimum is never above zero.
             double min = 0.0; double max = net.neurons[0][0].w[indComp];
