@@ -330,6 +330,8 @@ namespace Clustering
 		}
 
 		private void btnRun_Click(object sender, System.EventArgs e){
+			if(clusters == null)
+				return;
 			Cursor = Cursors.WaitCursor;
 			// Convert.ToInt16 throws on invalid text. A zero or negative count runs no iterations.
 			int iter = Convert.ToInt16(txtIter.Text);
