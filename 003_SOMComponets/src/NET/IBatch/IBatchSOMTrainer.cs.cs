@@ -555,9 +555,8 @@ namespace SOMComponets.NET.IBatch
 
 
         /// <summary>
-        /// Lowest activation wins. The second winner is seeded from the centre neuron and only
-        /// replaced by activations strictly between the current best and itself, so it can be the
-        /// centre neuron even when that neuron also wins.
+        /// Lowest activation wins. The second winner is the neuron with the lowest activation other
+        /// than the winner; it equals the winner only when the map has a single neuron.
         /// </summary>
         public IBatchNeuron getWinner(double[] x)
         {
@@ -570,8 +569,8 @@ namespace SOMComponets.NET.IBatch
             minAct = garderelUserControl.net.neurons[0][0].getActiva(x);
             actalNeuron = (IBatchNeuron)garderelUserControl.net.neurons[0][0];
 
-            minAct2 = garderelUserControl.net.neurons[garderelUserControl.net.ns / 2][garderelUserControl.net.ns / 2].getActiva(x);
-            secondWinner = ((IBatchNeuron)(garderelUserControl.net.neurons[garderelUserControl.net.ns / 2][garderelUserControl.net.ns / 2]));
+            minAct2 = double.MaxValue;
+            secondWinner = actalNeuron;
 
 
 
@@ -588,12 +587,15 @@ namespace SOMComponets.NET.IBatch
                     if (act < minAct)
                     {
 
+                        // The previous winner moves into second place.
+                        secondWinner = actalNeuron;
+                        minAct2 = minAct;
                         actalNeuron = (IBatchNeuron)(garderelUserControl.net.neurons[u][v]);
                         // Reads activacion, which getActiva above is expected to have set to act.
                         minAct = garderelUserControl.net.neurons[u][v].activacion;
 
                     }
-                    else if (act > minAct && act < minAct2)
+                    else if (garderelUserControl.net.neurons[u][v] != actalNeuron && act < minAct2)
                     {
 
                         secondWinner = (IBatchNeuron)(garderelUserControl.net.neurons[u][v]);
