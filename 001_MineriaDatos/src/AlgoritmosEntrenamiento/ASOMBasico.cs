@@ -122,6 +122,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
             int noElementos = _datos_.Length;            
            
             etiquetasAux = new int[_etiquetas_.Length];
+            cuantizacion.DistanciaMD = redSOM.DistanciaMD;
             // Requires at least one item; the dimension is read from _datos_[0].
             redSOM.InicializaRed(_tipoInicioRed_, _datos_[0].Length); //no hay error cuantización al inicio
             for (int iteracion = 0; iteracion < redSOM.Iteraciones; iteracion++)
@@ -170,6 +171,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
             int noElementos = _datos_.Length;
             
             etiquetasAux = new int[_etiquetas_.Length];
+            cuantizacion.DistanciaMD = redSOM.DistanciaMD;
             redSOM.InicializaRed(_inicioRed_); //no hay error cuantización al inicio
             for (int iteracion = 0; iteracion < redSOM.Iteraciones; iteracion++)
             {
@@ -205,6 +207,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
             int noElementos = _datos_.Length; 
 
             etiquetasAux = new int[_etiquetas_.Length];
+            cuantizacion.DistanciaMD = redSOM.DistanciaMD;
             for (int iteracion = 0; iteracion < redSOM.Iteraciones; iteracion++)
             {
                 proceso = "Iteración " + (iteracion+1) + " ...";

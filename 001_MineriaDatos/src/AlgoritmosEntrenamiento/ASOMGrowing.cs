@@ -126,6 +126,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
             // Counts iterations across all levels so errors are stored in one continuous array.
             iteracion = 0; //Ser necesita llevar un registro de la iteraciones totales en nSOM
             etiquetasAux = new int[_etiquetas_.Length];
+            cuantizacion.DistanciaMD = redSOM.DistanciaMD;
 
             redSOM.InicializaRed(_tipoInicioRed_, _datos_[0].Length); //no hay error cuantización al inicio
             for (int nivel = 0; nivel < niveles; nivel++) //Ciclo de niveles en nSOM
@@ -193,6 +194,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
             int bmu;
             int noElementos = _datos_.Length;
             etiquetasAux = new int[_etiquetas_.Length];
+            cuantizacion.DistanciaMD = redSOM.DistanciaMD;
 
             iteracion = 0; //Ser necesita llevar un registro de la iteraciones totales en nSOM
             redSOM.InicializaRed(_inicioRed_); //no hay error cuantización al inicio
@@ -248,6 +250,7 @@ namespace MineriaDatos.AlgoritmosEntrenamiento
             int bmu;
             int noElementos = _datos_.Length;
             etiquetasAux = new int[_etiquetas_.Length];
+            cuantizacion.DistanciaMD = redSOM.DistanciaMD;
             iteracion = 0;
             for (int nivel = 0; nivel < niveles; nivel++) //Ciclo de niveles en nSOM
             {
