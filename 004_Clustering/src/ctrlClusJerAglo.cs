@@ -351,6 +351,8 @@ namespace Clustering
 
 		private void btnRun_Click(object sender, System.EventArgs e)
 		{
+			if(clusters == null)
+				return;
 			this.Cursor = Cursors.WaitCursor;
 			runKM();
 			this.Cursor = Cursors.Default;
