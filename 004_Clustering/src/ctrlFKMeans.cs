@@ -220,7 +220,7 @@ namespace Clustering
 		public void InitKMeans(){
 			// Convert.ToInt16 throws on non-numeric text and on values outside the Int16 range.
 			numClusters = Convert.ToInt16(txtNumClusters.Text);
-			m = Convert.ToDouble(txtM.Text);
+			m = Convert.ToDouble(txtM.Text, System.Globalization.CultureInfo.InvariantCulture);
 			initClusters();
 		}
 
