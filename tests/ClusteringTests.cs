@@ -52,6 +52,9 @@ namespace Tests
             Application.DoEvents();
             object ctrl = Anfitrion.Campo<object>(f, "ctrlKMeans1");
             GARDERELUserControl vista = Anfitrion.Campo<GARDERELUserControl>(ctrl, "garderelUserControl");
+            // Run before Init has nothing to run yet.
+            Anfitrion.Pulsa(ctrl, "btnRun");
+            Assert.Equal(Cursors.Default, ((Control)ctrl).Cursor);
             Anfitrion.Pulsa(ctrl, "btnInit");
             Anfitrion.Pulsa(ctrl, "btnRun");
 
@@ -100,6 +103,8 @@ namespace Tests
                 Application.DoEvents();
                 GARDERELUserControl vista = Anfitrion.Campo<GARDERELUserControl>(ctrl, "garderelUserControl");
 
+                Anfitrion.Pulsa(ctrl, "btnRun");
+                Assert.Equal(Cursors.Default, ctrl.Cursor);
                 Anfitrion.Pulsa(ctrl, "btnInit");
                 // Un cluster por punto, cada uno dibujado.
                 Assert.Equal(40, Anfitrion.Campo<CollectionBase>(ctrl, "clusters").Count);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Ejemplo;
@@ -22,6 +23,22 @@ namespace Tests
                 GARDERELUserControl vista = Anfitrion.Campo<GARDERELUserControl>(som, "garderelUserControl");
                 Assert.True(Anfitrion.Colores(vista.getImage()) > 1);
             }
+        }
+
+        [Fact]
+        public void CargarDatos_UnSaltoDeLineaFinalNoAgregaUnRenglon()
+        {
+            string archivo = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(archivo, System.IO.File.ReadAllText(Anfitrion.DatosEjemplo) + "\r\n");
+            FrmEjemplo f = null;
+            List<Form> dialogos = Anfitrion.ConDialogos(() => f = Anfitrion.Abre(archivo));
+            using (f)
+            {
+                Assert.Empty(dialogos);
+                Assert.Equal(40, f.som.Data.Length);
+                Assert.All(f.som.Data, x => Assert.Equal(3, x.Length));
+            }
+            System.IO.File.Delete(archivo);
         }
     }
 }

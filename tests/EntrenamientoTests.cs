@@ -441,5 +441,18 @@ namespace Tests
                 Assert.All(v.Cast<double[]>(), w => Assert.All(w, c => Assert.InRange(c, -0.1, 1.1)));
             }
         }
+
+        [Fact]
+        public void UMatriz_LaPrimeraColumnaPromediaTambienArribaYAbajo()
+        {
+            // One component: row 0 holds 0 and 1, row 1 holds 3 and 7.
+            Net net = new Net(1, 2, false);
+            net.neurons[0][0].w[0] = 0;
+            net.neurons[0][1].w[0] = 1;
+            net.neurons[1][0].w[0] = 3;
+            net.neurons[1][1].w[0] = 7;
+            // (0,0) has three neighbours, at distances 1, 3 and 7.
+            Assert.Equal(11 / 3.0, net.getPromU(0, 0), 12);
+        }
     }
 }

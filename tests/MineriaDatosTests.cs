@@ -47,6 +47,16 @@ namespace Tests
 			Assert.Equal(2, Infinito.Instancia.Calcula(x, y), 12);
 			Assert.Equal(2, LInfinito.Instancia.Calcula(x, y), 12);
 			Assert.Equal(Math.Sqrt(Math.Sqrt(5)), DistanciaCombinada.Instancia.Calcula(x, y), 12);
+
+			// A component that is zero in both vectors adds nothing to Canberra.
+			double[] a = { 0, 2, 3 }, b = { 0, 0, 3 };
+			Assert.Equal(1, Canberra.Instancia.Calcula(a, b), 12);
+			Assert.Equal(1, Canberra.Instancia.Calcula(a, b, new ArrayList { 0, 1 }), 12);
+			// Over components 1 and 2 both maxima lie at 2, so LInfinito is the largest difference
+			// there; component 0 is left out even where it holds the larger value.
+			LInfinito.Instancia.ArgDistT = ArgsDistType.MEAN;
+			Assert.Equal(2, LInfinito.Instancia.Calcula(x, y, new ArrayList { 1, 2 }), 12);
+			Assert.Equal(1, LInfinito.Instancia.Calcula(new double[] { 9, 1, 3 }, b, new ArrayList { 1, 2 }), 12);
 		}
 
 		[Fact]
@@ -98,6 +108,23 @@ namespace Tests
 			Assert.Equal(renglones, som.ErrorCuantizacion().GetLength(0));
 		}
 
+		[Fact]
+		public void MotorSOMGrowing_DesdeUnaRedDadaGuardaElErrorDeCadaIteracion()
+		{
+			var som = new ASOMGrowing();
+			double[][] datos = Grupos();
+			som.AsignaParametros(3, 4, 2, 2, 1, 8);
+			var inicio = new double[6, 7][];
+			for (int i = 0; i < 6; i++)
+				for (int j = 0; j < 7; j++)
+					inicio[i, j] = (double[])datos[(i * 7 + j) % datos.Length].Clone();
+
+			som.Entrena(inicio, datos, new string[datos.Length]);
+
+			// Eight iterations over four levels: one error per iteration, none left unset.
+			Assert.All(som.ErroresCuantizacion, e => Assert.True(e > 0));
+		}
+
 		[Theory]
 		[InlineData(1, 2)]
 		[InlineData(2, 2)]
@@ -121,6 +148,34 @@ namespace Tests
 			for (int i = 0; i < 4; i++)
 				for (int j = 0; j < 5; j++)
 					Assert.Equal(m[i < 2 ? 0 : 2, j < 3 ? 0 : 3], m[i, j]);
+		}
+
+		[Fact]
+		public void ClusteringSOMWard_UneParesDiagonales()
+		{
+			// 2x2: units (0,0) and (1,1) are equal, so with three clusters they are the merged pair.
+			var cuadro = new double[2, 2][];
+			cuadro[0, 0] = new double[] { 0, 0 };
+			cuadro[0, 1] = new double[] { 10, 0 };
+			cuadro[1, 0] = new double[] { 0, 10 };
+			cuadro[1, 1] = new double[] { 0, 0 };
+			var c = new ClusteringAUX(2, cuadro, 2);
+			c.Calcula();
+			int[,] m = c.ClusteringM(3);
+			Assert.Equal(m[0, 0], m[1, 1]);
+
+			// 2x3: (0,0) and (0,1) merge first; (1,2) touches (0,1) diagonally and then joins them.
+			var rejilla = new double[2, 3][];
+			rejilla[0, 0] = new double[] { 0, 0 };
+			rejilla[0, 1] = new double[] { 0, 0 };
+			rejilla[0, 2] = new double[] { 20, 0 };
+			rejilla[1, 0] = new double[] { 0, 20 };
+			rejilla[1, 1] = new double[] { 20, 20 };
+			rejilla[1, 2] = new double[] { 0, 0.1 };
+			c = new ClusteringAUX(2, rejilla, 2);
+			c.Calcula();
+			m = c.ClusteringM(4);
+			Assert.Equal(m[0, 0], m[1, 2]);
 		}
 
 		[Theory]
