@@ -651,49 +651,7 @@ namespace SOMComponets.Templates
 
         public double getPromU(int i, int j)
         {
-            double value = 0;
-            double count = 0;
-            if ((j - 1) > -1)
-            {
-                value = value + net.neurons[i][j].getDistancia(net.neurons[i][j-1]);
-                count=count+1;
-                if ((i - 1) > -1)
-                {
-                    value = value + net.neurons[i][j].getDistancia(net.neurons[i - 1][j - 1]);
-                    count = count + 1;
-                }
-                if ((i + 1) < net.neurons.Length)
-                {
-                    value = value + net.neurons[i][j].getDistancia(net.neurons[i + 1][j - 1]);
-                    count = count + 1;
-                }
-            }
-            if ((i - 1) > -1)
-            {
-                value = value + net.neurons[i][j].getDistancia(net.neurons[i - 1][j ]);
-                count = count + 1;
-            }
-            if ((i + 1) < net.neurons.Length)
-            {
-                value = value + net.neurons[i][j].getDistancia(net.neurons[i + 1][j]);
-                count = count + 1;
-            }
-            if ((j + 1) < net.neurons[0].Length)
-            {
-                value = value + net.neurons[i][j].getDistancia(net.neurons[i][j + 1]);
-                count = count + 1;
-                if ((i - 1) > -1)
-                {
-                    value = value + net.neurons[i][j].getDistancia(net.neurons[i - 1][j + 1]);
-                    count = count + 1;
-                }
-                if ((i + 1) < net.neurons.Length)
-                {
-                    value = value + net.neurons[i][j].getDistancia(net.neurons[i + 1][j + 1]);
-                    count = count + 1;
-                }
-            }
-            return value / count;
+            return net.getPromU(i, j);
         }
 
         public void calculateFrec()

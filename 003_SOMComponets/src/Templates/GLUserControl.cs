@@ -1366,55 +1366,7 @@ namespace SOMComponets.Templates
         /// </summary>
         public double getPromU(int i, int j)
         {
-
-            double prom = 0;
-            double sides = 0;
-
-            if (j - 1 > -1)
-            {
-                prom += net.neurons[i][j].getDistancia(net.neurons[i][j - 1]);
-                sides++;
-
-                if (i - 1 > -1)
-                {
-                    prom += net.neurons[i][j].getDistancia(net.neurons[i - 1][j - 1]);
-                    sides++;
-                }
-                if (i + 1 < net.neurons.Length)
-                {
-                    prom += net.neurons[i][j].getDistancia(net.neurons[i + 1][j - 1]);
-                    sides++;
-                }
-            }
-            if (i - 1 > -1)
-            {
-                prom += net.neurons[i][j].getDistancia(net.neurons[i - 1][j]);
-                sides++;
-            }
-            if (i + 1 < net.neurons.Length)
-            {
-                prom += net.neurons[i][j].getDistancia(net.neurons[i + 1][j]);
-                sides++;
-            }
-            if (j + 1 < net.neurons[0].Length)
-            {
-                prom += net.neurons[i][j].getDistancia(net.neurons[i][j + 1]);
-                sides++;
-
-                if (i - 1 > -1)
-                {
-                    prom += net.neurons[i][j].getDistancia(net.neurons[i - 1][j + 1]);
-                    sides++;
-                }
-
-                if (i + 1 < net.neurons.Length)
-                {
-                    prom += net.neurons[i][j].getDistancia(net.neurons[i + 1][j + 1]);
-                    sides++;
-                }
-            }
-
-            return prom / sides;
+            return net.getPromU(i, j);
         }
 
         /// <summary>
