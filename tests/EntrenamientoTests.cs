@@ -9,6 +9,7 @@ using Ejemplo;
 using SOMComponets.Controls;
 using SOMComponets.garderel;
 using SOMComponets.NET;
+using SOMComponets.NET.FBatch;
 using SOMComponets.NET.GHRBatchMap;
 using SOMComponets.NET.IBatch;
 using Xunit;
@@ -280,6 +281,9 @@ namespace Tests
                 ArrayList capas = ((GHRBatchMapTrainer)som.SOMTrainer).layers;
                 ComboBox combo = Anfitrion.Campo<ComboBox>(som, "comboBoxGHRBatchMap");
                 Assert.True(capas.Count > 1);
+                // A unit that had samples in an earlier pass and none now keeps its centroid.
+                foreach (Net capa in capas)
+                    Assert.DoesNotContain(capa.neurons.SelectMany(r => r).Where(n => n != null).SelectMany(n => n.w), double.IsNaN);
                 Assert.True(combo.Enabled);
                 Assert.Equal(Enumerable.Range(0, capas.Count).Select(i => "Layer" + i), combo.Items.Cast<string>());
                 string capa0 = Firma(vista.getImage());
@@ -439,6 +443,27 @@ namespace Tests
                 // samples, whose components are in [0,1].
                 Assert.True(ErrorMedio(som.Data, net) < 0.15);
                 Assert.All(v.Cast<double[]>(), w => Assert.All(w, c => Assert.InRange(c, -0.1, 1.1)));
+            }
+        }
+
+        [Fact]
+        public void FuzzyBatch_LosPasosTrasEntrenarDejanCadaCentroideEnLaMediaDeSuRegion()
+        {
+            using (FrmEjemplo f = Anfitrion.AbreEInicia("fuzzyBatchSOMToolStripMenuItem", "5", "5"))
+            {
+                crtlSOMG som = f.som;
+                Anfitrion.Pulsa(som, "toolStripButtonTrain");
+                for (int paso = 0; paso < 3; paso++)
+                {
+                    Anfitrion.Pulsa(som, "toolStripButtonStepAll");
+                    foreach (FBatchNeuron n in som.getNet().neurons.SelectMany(r => r))
+                    {
+                        Assert.DoesNotContain(n.w.Concat(n.Xvoronoi), double.IsNaN);
+                        if (n.voronoiVectors.Count > 0)
+                            for (int k = 0; k < 3; k++)
+                                Assert.Equal(n.voronoiVectors.Cast<double[]>().Average(x => x[k]), n.Xvoronoi[k], 9);
+                    }
+                }
             }
         }
 

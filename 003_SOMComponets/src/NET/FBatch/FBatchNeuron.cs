@@ -86,8 +86,8 @@ namespace SOMComponets.NET.FBatch
                 newWi[i] = (newWi[i]) / (miit);
             }
             this.Xvoronoi = newWi;
-            // Both fields share one array, so later edits to w also change Xvoronoi.
-            this.w = newWi;
+            // w gets its own copy, so later edits to w leave Xvoronoi as it is.
+            this.w = (double[])newWi.Clone();
         }
 
         /// <summary>
@@ -100,7 +100,6 @@ namespace SOMComponets.NET.FBatch
             {
                 for (int i = 0; i < w.Length; i++)
                 {
-                    // With no vectors but voronoiChanged set, this divides by zero and gives NaN.
                     int numVect = voronoiVectors.Count;
                     double sum = 0;
                     for (int j = 0; j < numVect; j++)
@@ -109,6 +108,8 @@ namespace SOMComponets.NET.FBatch
                     }
                     this.Xvoronoi[i] = (sum) / numVect;
                 }
+                // Set again by addFeature; a neuron that gets no vectors keeps this centroid.
+                voronoiChanged = false;
             }
         }
 

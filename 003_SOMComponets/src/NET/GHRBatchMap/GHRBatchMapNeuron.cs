@@ -100,7 +100,7 @@ namespace SOMComponets.NET.GHRBatchMap
         /// </summary>
         public void calculaCnetroideVoronoi()
         {
-            // Recomputed only when the flag is set; the flag is never cleared here.
+            // Recomputed only when the flag is set, which this clears.
             if (this.voronoiChanged)
             {
                 for (int k = 0; k < this.w.Length; k++)
@@ -112,9 +112,10 @@ namespace SOMComponets.NET.GHRBatchMap
                     {
                         suma += ((double[])this.voronoiVectors[j])[k];
                     }
-                    // An empty Voronoi gives 0/0, so every centroid component becomes NaN.
                     this.Xvoronoi[k] = suma / numElementos;
                 }
+                // Set again by addFeature; a unit that gets no vectors keeps this centroid.
+                this.voronoiChanged = false;
             }           
         }
         /// <summary>
