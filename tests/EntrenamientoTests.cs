@@ -468,6 +468,15 @@ namespace Tests
         }
 
         [Fact]
+        public void RedAleatoria_CadaNeuronaEsOtraYTodasSusComponentesSeInician()
+        {
+            // 12×12 units, (1,11) and (11,1) among them; four components drawn from [-5,5).
+            Neuron[] neuronas = new Net(4, 12, true, 10).neurons.SelectMany(r => r).ToArray();
+            Assert.Equal(144, new HashSet<Neuron>(neuronas).Count);
+            Assert.Contains(neuronas, n => n.w[3] != 0);
+        }
+
+        [Fact]
         public void UMatriz_LaPrimeraColumnaPromediaTambienArribaYAbajo()
         {
             // One component: row 0 holds 0 and 1, row 1 holds 3 and 7.

@@ -52,9 +52,9 @@ namespace SOMComponets.NET
         {
             this.w = new double[numEn];
             this.graphicalPos = new CVector(i_, j_, 0);
-            // Names join the indices with no separator, so unit (1,12) and unit (11,2) both get
-            // "112" and then count as equal in Equals and GetHashCode.
-            this.name = i_.ToString() + j_.ToString();
+            // Names join the indices with a separator, so unit (1,12) gets "1_12" and unit (11,2)
+            // gets "11_2"; Equals and GetHashCode compare these names.
+            this.name = i_.ToString() + "_" + j_.ToString();
             this.ia = i_;
             this.ja = j_;
             initializeWOrderly(maxComponentData, ns);//Utilizado para inicializar de forma ordenada
@@ -64,7 +64,7 @@ namespace SOMComponets.NET
         {
             this.w = new double[numEn];
             this.graphicalPos = new CVector(i_, j_, 0);
-            this.name = i_.ToString() + j_.ToString();
+            this.name = i_.ToString() + "_" + j_.ToString();
             this.ia = i_;
             this.ja = j_;
 
@@ -74,7 +74,7 @@ namespace SOMComponets.NET
         {
             this.w = new double[numEn];
             this.graphicalPos = new CVector(i_, j_, 0);
-            this.name = i_.ToString() + j_.ToString();
+            this.name = i_.ToString() + "_" + j_.ToString();
             // The float position is kept exactly in graphicalPos, but the grid indices drop any
             // fraction.
             this.ia = (int)i_;
@@ -86,7 +86,7 @@ namespace SOMComponets.NET
         {
             this.w = new double[numEn];
             this.graphicalPos = new CVector(i_, j_, k_);
-            this.name = i_.ToString() + j_.ToString() + k_.ToString();
+            this.name = i_.ToString() + "_" + j_.ToString() + "_" + k_.ToString();
             this.ia = i_;
             this.ja = j_;
             this.ka = k_;
@@ -98,7 +98,7 @@ namespace SOMComponets.NET
             this.isRandom = random;
             this.w = new double[numEn];
             this.graphicalPos = new CVector(i_, j_, k_);
-            this.name = i_.ToString() + j_.ToString() + k_.ToString();
+            this.name = i_.ToString() + "_" + j_.ToString() + "_" + k_.ToString();
             this.ia = i_;
             this.ja = j_;
             this.ka = k_;
@@ -123,7 +123,7 @@ namespace SOMComponets.NET
             this.isRandom = random;
             this.w = new double[numEn];
             this.graphicalPos = new CVector(i_, j_, k_);
-            this.name = i_.ToString() + j_.ToString() + k_.ToString();
+            this.name = i_.ToString() + "_" + j_.ToString() + "_" + k_.ToString();
             this.ia = i_;
             this.ja = j_;
             this.ka = k_;
@@ -164,7 +164,7 @@ namespace SOMComponets.NET
             this.isRandom = random;
             this.w = new double[numEn];
             this.graphicalPos = new CVector(i_, j_, 0);
-            this.name = i_.ToString() + j_.ToString();
+            this.name = i_.ToString() + "_" + j_.ToString();
             this.ia = i_;
             this.ja = j_;
 
@@ -186,7 +186,7 @@ namespace SOMComponets.NET
             this.isRandom = random;
             this.w = new double[numEn];
             this.graphicalPos = new CVector(i_, j_, 0);
-            this.name = i_.ToString() + j_.ToString();
+            this.name = i_.ToString() + "_" + j_.ToString();
             this.ia = i_;
             this.ja = j_;
 
@@ -206,7 +206,7 @@ namespace SOMComponets.NET
             this.isRandom = random;
             this.w = new double[numEn];
             this.graphicalPos = new CVector(i_, j_, 0);
-            this.name = i_.ToString() + j_.ToString();
+            this.name = i_.ToString() + "_" + j_.ToString();
             this.ia = i_;
             this.ja = j_;
 
@@ -468,7 +468,7 @@ namespace SOMComponets.NET
         {
             System.Threading.Thread.Sleep(10);
             Random rand = new Random(getSeed(seed));
-            // Only weight vectors of length 1, 2 or 3 are filled; any other length stays all zero.
+            // Lengths 1, 2 and 3 are filled one by one; other lengths take the same draw in a loop.
             if (w.Length == 2)
             {
                 // Next((int)size) gives 0..size-1 after truncation, so with size 10 the values run
@@ -486,6 +486,11 @@ namespace SOMComponets.NET
             {
                 w[0] = rand.Next((int)size) - ((size) / 2);
 
+            }
+            else
+            {
+                for (int i = 0; i < w.Length; i++)
+                    w[i] = rand.Next((int)size) - ((size) / 2);
             }
 
         }
