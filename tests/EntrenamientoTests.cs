@@ -10,6 +10,7 @@ using SOMComponets.Controls;
 using SOMComponets.garderel;
 using SOMComponets.NET;
 using SOMComponets.NET.FBatch;
+using SOMComponets.NET.Mapas;
 using SOMComponets.NET.GHRBatchMap;
 using SOMComponets.NET.IBatch;
 using Xunit;
@@ -186,6 +187,13 @@ namespace Tests
 
                 Assert.False(vista.training);
                 Assert.True(ErrorMedio(som.Data, som.getNet()) < antes / 2);
+                if (modo == "hilo")
+                {
+                    // The thread induces the maps of the trained net once it ends.
+                    for (DateTime t = DateTime.Now; som.Mapas == null && DateTime.Now - t < TimeSpan.FromSeconds(5); )
+                        Thread.Sleep(10);
+                    Assert.Equal(new Mapas(som.getNet()).ValoresUMatrix, som.Mapas.ValoresUMatrix);
+                }
                 ArrayList errores = som.getVQE();
                 if (registraErrores)
                 {

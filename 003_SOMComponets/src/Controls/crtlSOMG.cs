@@ -455,16 +455,17 @@ namespace SOMComponets.Controls
 
                     Thread trThred;
 
+                    // As in train(), the maps are induced again once the training ends.
                     if (progresiveToolStripMenuItem.Checked)
                     {
-                        trThred = new Thread(new ThreadStart(somTrainer.trainShowingProgessivelyComponents));
+                        trThred = new Thread(delegate() { somTrainer.trainShowingProgessivelyComponents(); mapas = new Mapas(garderelUserControl.net, garderelUserControl.net.somParameters.distanciaMD); });
                     }
                     else
                     {
                         // On a background thread the trainer runs trainWithOutDraw, unless
                         // progressive drawing is checked. In that case it runs
                         // trainShowingProgessivelyComponents.
-                        trThred = new Thread(new ThreadStart(somTrainer.trainWithOutDraw));
+                        trThred = new Thread(delegate() { somTrainer.trainWithOutDraw(); mapas = new Mapas(garderelUserControl.net, garderelUserControl.net.somParameters.distanciaMD); });
                     }
                     trThred.Start();
                     // This spins until the training thread reports alive, so the caller only
