@@ -114,6 +114,8 @@ namespace Tests
                 List<Cluster> clusters = Anfitrion.Campo<CollectionBase>(ctrl, "clusters").Cast<Cluster>().ToList();
                 Assert.Contains(clusters, c => c.data().Distinct().Count() > 1);
                 Assert.Equal(40, clusters.SelectMany(c => c.data()).Distinct().Count());
+                // Each pass assigns every point once.
+                Assert.Equal(40, clusters.Sum(c => c.Count));
                 Assert.True(Anfitrion.Colores(vista.getImage()) > 1);
             }
         }

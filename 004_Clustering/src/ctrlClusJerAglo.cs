@@ -231,6 +231,9 @@ namespace Clustering
 
 		private void step()
 		{
+			// each step assigns the data anew
+			for (int k = 0; k < clusters.Count; k++)
+				clusters[k].Clear();
 			for (int i = 0; i < X.Length; i++) 
 			{
 				addToApropiateCluster(X[i]);
