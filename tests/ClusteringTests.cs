@@ -201,6 +201,101 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Euclidiana sobre R y Discreta sobre G, con B sin asignar: al primer OK se contesta que
+        /// no, se asigna B y el segundo OK cierra con la discreta aparte.
+        /// </summary>
+        [Fact]
+        public void MetricaCombinada_NoAlAvisoYLuegoOKSeparaLasDiscretas()
+        {
+            using (frmMetricaCombinada f = new frmMetricaCombinada(new object[] { "R", "G", "B" }))
+            {
+                Anfitrion.ConDialogos(() => f.ShowDialog(), d =>
+                {
+                    if (d == f)
+                    {
+                        AgregaMetrica(f, 0, "1", "R");
+                        AgregaMetrica(f, 6, "1", "G");
+                        f.BeginInvoke((Action)(() => Anfitrion.Pulsa(f, "btnAceptar")));
+                    }
+                    else
+                    {
+                        d.DialogResult = DialogResult.No;
+                        f.BeginInvoke((Action)(() =>
+                        {
+                            Anfitrion.Campo<ListBox>(f, "listBoxMetricasSeleccionadas").SelectedIndex = 0;
+                            Anfitrion.Campo<ListBox>(f, "listBoxComponentes").SelectedItem = "B";
+                            Anfitrion.Pulsa(f, "btnAgregarComponentes");
+                            Anfitrion.Pulsa(f, "btnAceptar");
+                        }));
+                    }
+                });
+                Assert.Equal(new[] { "Euclidiana" }, f.MetricasSeleccionadas.Cast<DistanciaYComponentes>().Select(m => m.NombreDistancia));
+                Assert.Equal(new object[] { 0, 2 }, ((DistanciaYComponentes)f.MetricasSeleccionadas[0]).ComponentesAsociadas.Cast<object>());
+                Assert.Equal(new[] { "Discreta" }, f.MetricasDiscretasSelecc.Cast<DistanciaYComponentes>().Select(m => m.NombreDistancia));
+            }
+        }
+
+        /// <summary>
+        /// Una combinación reabierta: cancelarla la deja como estaba, y aceptarla sin escalar
+        /// discretas deja cada métrica en una sola lista.
+        /// </summary>
+        [Fact]
+        public void MetricaCombinada_ReabiertaCuentaCadaMetricaUnaVez()
+        {
+            Func<DistanciaCombinada> combinacion = () =>
+            {
+                DistanciaYComponentes e = new DistanciaYComponentes(Euclidiana.Instancia, 1, "Euclidiana");
+                DistanciaYComponentes d = new DistanciaYComponentes(Discreta.Instancia, 1, "Discreta");
+                e.ComponentesAsociadas.Add(0);
+                d.ComponentesAsociadas.Add(1);
+                return new DistanciaCombinada { MetricasSeleccionadas = new ArrayList { e }, DistanciasDiscretasSelecc = new ArrayList { d } };
+            };
+            DistanciaCombinada c = combinacion();
+            using (frmMetricaCombinada f = new frmMetricaCombinada(new object[] { "R", "G" }, c))
+                Anfitrion.ConDialogos(() => f.ShowDialog(), d => Anfitrion.Pulsa(d, "btnCancelar"));
+            Assert.Single(c.MetricasSeleccionadas);
+            Assert.Single(c.DistanciasDiscretasSelecc);
+
+            using (frmMetricaCombinada f = new frmMetricaCombinada(new object[] { "R", "G" }, combinacion()))
+            {
+                Anfitrion.ConDialogos(() => f.ShowDialog(), d =>
+                {
+                    Anfitrion.Campo<CheckBox>(d, "checkBoxDis").Checked = false;
+                    d.BeginInvoke((Action)(() => Anfitrion.Pulsa(d, "btnAceptar")));
+                });
+                Assert.Equal(2, f.MetricasSeleccionadas.Count);
+                Assert.Empty(f.MetricasDiscretasSelecc);
+            }
+        }
+
+        /// <summary>
+        /// Borrar sin métrica elegida no hace nada; un peso que no es número no agrega la métrica
+        /// ni cambia su peso.
+        /// </summary>
+        [Fact]
+        public void MetricaCombinada_SinMetricaElegidaOPesoNoNumericoNoFalla()
+        {
+            using (frmMetricaCombinada f = new frmMetricaCombinada(new object[] { "R", "G" }))
+            {
+                f.Show();
+                Application.DoEvents();
+                Anfitrion.Pulsa(f, "btnBorrarMetrica");
+
+                ListBox metricas = Anfitrion.Campo<ListBox>(f, "listBoxMetricasSeleccionadas");
+                Assert.Single(Anfitrion.ConDialogos(() => AgregaMetrica(f, 0, "")));
+                Assert.Empty(metricas.Items);
+                Assert.Empty(f.MetricasSeleccionadas);
+
+                AgregaMetrica(f, 0, "2", "R");
+                ToolStripTextBox peso = Anfitrion.Campo<ToolStripTextBox>(f, "toolStripTextBoxPeso");
+                peso.Text = "x";
+                typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(peso.TextBox, new object[] { new KeyPressEventArgs('\r') });
+                Assert.Equal(2.0, ((DistanciaYComponentes)f.MetricasSeleccionadas[0]).Peso);
+            }
+        }
+
         [Fact]
         public void DataGenerator_DaElTamanoPedidoYSetPointsLoToma()
         {

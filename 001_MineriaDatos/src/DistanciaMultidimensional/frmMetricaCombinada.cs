@@ -67,9 +67,8 @@ namespace MineriaDatos.DistanciaMultidimensional
             {
                 if (((DistanciaCombinada)distanciaMD).MetricasSeleccionadas != null)
                 {
-                    // This keeps the combination's own list rather than a copy, so edits in the
-                    // dialog change that object's list directly.
-                    this.metricasSeleccionadas = ((DistanciaCombinada)distanciaMD).MetricasSeleccionadas;
+                    // A copy is kept, so cancelling the dialog leaves the combination as it was.
+                    this.metricasSeleccionadas = new System.Collections.ArrayList(((DistanciaCombinada)distanciaMD).MetricasSeleccionadas);
                     for (int i = 0; i < metricasSeleccionadas.Count; i++)
                     {
                         agregarMetricaListasGraficas(((DistanciaYComponentes)metricasSeleccionadas[i]).NombreDistancia);
@@ -80,7 +79,7 @@ namespace MineriaDatos.DistanciaMultidimensional
                 }
                 if (((DistanciaCombinada)distanciaMD).DistanciasDiscretasSelecc != null)
                 {
-                    this.metricasDiscretasSelecc = ((DistanciaCombinada)distanciaMD).DistanciasDiscretasSelecc;
+                    this.metricasDiscretasSelecc = new System.Collections.ArrayList(((DistanciaCombinada)distanciaMD).DistanciasDiscretasSelecc);
                     // Discrete metrics are appended after the continuous ones so that positions in
                     // metricasSeleccionadas keep matching the entries added to
                     // listBoxMetricasSeleccionadas in the same order.
@@ -108,6 +107,9 @@ namespace MineriaDatos.DistanciaMultidimensional
 
         void borrarMetrica(int indiceMetrica)
         {
+            // With no metric selected there is nothing to delete.
+            if (indiceMetrica < 0)
+                return;
             // Every component shown for the selected metric goes back to the available list before
             // the metric is removed.
             listBoxComponentes.Items.AddRange(listBoxComponentesSelecc.Items);
@@ -176,9 +178,15 @@ namespace MineriaDatos.DistanciaMultidimensional
             // A metric can only be added while some component is still unassigned.
             if (listBoxComponentes.Items.Count > 0)
             {
-                // Double.Parse uses the current culture and throws FormatException on text that is
-                // not a number, such as an empty box.
-                double peso = Double.Parse(txtPesoMetrica.Text);
+                // The weight is read with the current culture; text that is not a number, such
+                // as an empty box, adds nothing.
+                double peso;
+                if (!Double.TryParse(txtPesoMetrica.Text, out peso))
+                {
+                    MessageBox.Show("Por favor escriba el peso de la métrica", "Peso no válido",
+                        MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
                 // These cases follow the order of the items in listBoxMetricas. With no metric
                 // selected the index is -1, and no case adds anything.
                 switch (listBoxMetricas.SelectedIndex)
@@ -250,10 +258,12 @@ namespace MineriaDatos.DistanciaMultidimensional
 
         private void toolStripTextBoxPeso_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == '\r')
+            // Text that is not a number leaves the weight as it was.
+            double peso;
+            if (e.KeyChar == '\r' && Double.TryParse(toolStripTextBoxPeso.Text, out peso))
             {
                 ((DistanciaYComponentes)metricasSeleccionadas[listBoxMetricasSeleccionadas.SelectedIndex]).Peso
-                    = Double.Parse(toolStripTextBoxPeso.Text);
+                    = peso;
                 contextMenuStripMetricasSeleccionadas.Hide();
             }
         }
@@ -384,10 +394,14 @@ namespace MineriaDatos.DistanciaMultidimensional
 
         private void btnAceptar_Click(object sender, EventArgs e)
         {
+            // btnAceptar already has DialogResult OK, so this Close goes through the checks in
+            // frmMetricaCombinada_Closing, which can still cancel it; the dialog then stays open
+            // with its lists as they were.
+            this.Close();
             // When checked, discrete metrics are moved out of metricasSeleccionadas into
             // metricasDiscretasSelecc so they can be scaled separately. The Clear stops a reopened
-            // combination from listing them twice.
-            if (checkBoxDis.Checked)
+            // combination from listing them twice; unchecked, none is kept apart.
+            if (checkBoxDis.Checked && this.DialogResult == DialogResult.OK)
             {
                 metricasDiscretasSelecc.Clear();
                 for (int i = 0; i < metricasSeleccionadas.Count; i++)
@@ -403,10 +417,9 @@ namespace MineriaDatos.DistanciaMultidimensional
                 {
                     metricasSeleccionadas.Remove(metricasDiscretasSelecc[i]);
                 }
-            }                       
-            // btnAceptar already has DialogResult OK, so this Close goes through the checks in
-            // frmMetricaCombinada_Closing, which can still cancel it.
-            this.Close();
+            }
+            else if (this.DialogResult == DialogResult.OK)
+                metricasDiscretasSelecc.Clear();
         }
 
         private void btnCancelar_Click_1(object sender, EventArgs e)
