@@ -224,5 +224,20 @@ namespace Tests
 			Assert.Null(error);
 			Assert.Equal(-1, forma.Estado);
 		}
+
+		[Fact]
+		public void MahalanobisIG_CancelarElArchivoLaDejaAbiertaSinMatriz()
+		{
+			var forma = new MahalanobisIG(2, Grupos(), new[] { "x", "y" }, new[] { "x", "y" });
+			forma.Show();
+			forma.cbxTipoMatriz.SelectedItem = "Desde archivo";
+
+			Assert.Single(Anfitrion.ConDialogos(() => ((Button)forma.Controls.Find("btnAceptar", true)[0]).PerformClick(),
+				d => d.DialogResult = DialogResult.Cancel));
+
+			Assert.Equal(-1, forma.Estado);
+			Assert.True(forma.Visible);
+			forma.Close();
+		}
 	}
 }

@@ -280,7 +280,7 @@ namespace MineriaDatos.DistanciaMultidimensional
 		/// <summary>
 		/// Each line must hold exactly one comma-separated value per data column. Any bad line
 		/// shows a message and returns false. If the file dialog is cancelled, the method returns
-		/// true and matriz is left unchanged.
+		/// false and matriz is left unchanged.
 		/// </summary>
 		private bool LeeMatriz()
 		{
@@ -336,8 +336,9 @@ namespace MineriaDatos.DistanciaMultidimensional
 				}while (!banderaFin);
 				flujo.Close();
 				this.matriz=new Matriz((double[][]) renglones.ToArray(typeof(double[])));
+				return true;
 			}
-			return true;
+			return false;
 		}
 	
 		/// <summary>
