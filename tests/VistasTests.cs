@@ -222,7 +222,12 @@ namespace Tests
 
 				Assert.NotEmpty(som.getVQE());
 				Assert.Equal(som.getVQE().Cast<object>(), Anfitrion.Campo<ListBox>(som, "listBoxVQ").Items.Cast<object>());
-				Assert.Same(som.getVQE(), Anfitrion.Campo<GARDERELUserControlGraph>(som, "garderelUserControlGraphVC").PointsToDraw);
+				GARDERELUserControlGraph curva = Anfitrion.Campo<GARDERELUserControlGraph>(som, "garderelUserControlGraphVC");
+				Assert.Same(som.getVQE(), curva.PointsToDraw);
+				// A point given to addPoint is drawn with the others, its y as the height.
+				curva.addPoint(new SOMComponets.Util.CVector(0f, 25f));
+				curva.glDraw();
+				Assert.Equal(25.0, curva.PointsToDraw.Cast<double>().Last());
 				GARDERELUserControlUM superficie = Anfitrion.Campo<GARDERELUserControlUM>(som, "garderelUserControlVEQ");
 				Assert.Same(som.getNet(), superficie.net);
 				Assert.True(Anfitrion.Colores(superficie.getImage()) > 1);

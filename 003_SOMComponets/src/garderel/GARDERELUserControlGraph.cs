@@ -17,7 +17,8 @@ namespace SOMComponets.garderel
 	public class GARDERELUserControlGraph : SOMComponets.Templates.GLUserControl
 	{
 		/// <summary>
-		/// Boxed doubles despite addPoint taking a CVector; glDraw casts each item to double.
+		/// Boxed doubles; addPoint keeps the y of the point it is given, and glDraw casts each
+		/// item to double.
 		/// </summary>
 		ArrayList pointsTograph;
 
@@ -106,8 +107,8 @@ namespace SOMComponets.garderel
 		/// <param name="p">Cvector(3,1)</param>
 		public void addPoint(CVector p)
 		{
-			// glDraw unboxes every item as a double, so a CVector stored here makes drawing throw.
-			pointsTograph.Add(p);
+			// glDraw unboxes every item as a double and draws it as the height of the point.
+			pointsTograph.Add((double)p.y);
 
 		}
 		/// <summary>
