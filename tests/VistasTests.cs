@@ -113,6 +113,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void VoronoiIV_UnFactorQueNoEsNumeroSeAvisa()
+		{
+			using (FrmEjemplo f = Entrenada())
+			{
+				Anfitrion.ConDialogos(() => Anfitrion.Pulsa(f.som, "toolStripButton3"));
+				frmVoronoiNetInducer v = Abierta<frmVoronoiNetInducer>();
+				try
+				{
+					Anfitrion.Campo<TextBox>(v, "txtFactor").Text = "x";
+					Assert.Single(Anfitrion.ConDialogos(() => Anfitrion.Campo<ComboBox>(v, "cbColor").SelectedItem = mapsType.WEIGHTEDUMATRIX));
+					Assert.Single(Anfitrion.ConDialogos(() => Anfitrion.Campo<ComboBox>(v, "cbHigh").SelectedItem = highType.SMOOTHVORONOIINDUCEDNET));
+				}
+				finally
+				{
+					v.Close();
+				}
+			}
+		}
+
+		[Fact]
 		public void LoadLabels_MapeaElArchivoYPideLaFuente()
 		{
 			using (FrmEjemplo f = Entrenada())

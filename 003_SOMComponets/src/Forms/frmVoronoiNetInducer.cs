@@ -143,9 +143,9 @@ namespace SOMComponets.Forms
                 for (int j = 0; j < inducedHigh[i].Length; j++)
                 {
                     // L is read as one flat array, row-major, with the row stride taken from the
-                    // number of rows. With 3 rows, cell [1][2] reads L[5]. The factor scales every
+                    // row length. With 3 columns, cell [1][2] reads L[5]. The factor scales every
                     // height before it is stored as float.
-                    inducedHigh[i][j] = (float)(L[(i * inducedHigh.Length) + j] * factor);
+                    inducedHigh[i][j] = (float)(L[(i * inducedHigh[i].Length) + j] * factor);
                 }
             }
 
@@ -172,7 +172,7 @@ namespace SOMComponets.Forms
                         inducedSmoothHigh[i][j] += inducedHigh[i][j - 1];
                         temp++;
                     }
-                    if (j + 1 < inducedHigh.Length)
+                    if (j + 1 < inducedHigh[i].Length)
                     {
                         inducedSmoothHigh[i][j] += inducedHigh[i][j + 1];
                         temp++;
@@ -186,7 +186,7 @@ namespace SOMComponets.Forms
                         {
                             inducedSmoothHigh[i][j] += inducedHigh[i - 1][j];
                             temp++;
-                            if (j + 1 < inducedHigh.Length)
+                            if (j + 1 < inducedHigh[i].Length)
                             {
                                 inducedSmoothHigh[i][j] += inducedHigh[i - 1][j + 1];
                                 temp++;
@@ -215,7 +215,7 @@ namespace SOMComponets.Forms
                         {
                             inducedSmoothHigh[i][j] += inducedHigh[i + 1][j];
                             temp++;
-                            if (j + 1 < inducedHigh.Length)
+                            if (j + 1 < inducedHigh[i].Length)
                             {
                                 inducedSmoothHigh[i][j] += inducedHigh[i + 1][j + 1];
                                 temp++;
@@ -311,7 +311,7 @@ namespace SOMComponets.Forms
                         value.B += coloresVI[i][j - 1].B;
                         temp++;
                     }
-                    if (j + 1 < coloresVI.Length)
+                    if (j + 1 < coloresVI[i].Length)
                     {
                         value.R += coloresVI[i][j + 1].R;
                         value.G += coloresVI[i][j + 1].G;
@@ -326,7 +326,7 @@ namespace SOMComponets.Forms
                             value.G += coloresVI[i - 1][j].G;
                             value.B += coloresVI[i - 1][j].B;
                             temp++;
-                            if (j + 1 < coloresVI.Length)
+                            if (j + 1 < coloresVI[i].Length)
                             {
                                 value.R += coloresVI[i - 1][j + 1].R;
                                 value.G += coloresVI[i - 1][j + 1].G;
@@ -365,7 +365,7 @@ namespace SOMComponets.Forms
                             value.G += coloresVI[i + 1][j].G;
                             value.B += coloresVI[i + 1][j].B;
                             temp++;
-                            if (j + 1 < coloresVI.Length)
+                            if (j + 1 < coloresVI[i].Length)
                             {
                                 value.R += coloresVI[i + 1][j + 1].R;
                                 value.G += coloresVI[i + 1][j + 1].G;
@@ -489,9 +489,17 @@ namespace SOMComponets.Forms
             }
             else if (temp == mapsType.WEIGHTEDUMATRIX)
             {
-                // Convert.ToInt16 throws on non-numeric text or values outside the Int16 range,
-                // and nothing here catches it.
-                int factor = Convert.ToInt16(txtFactor.Text);
+                // A bad factor is reported in a message box and the view is left as it was.
+                int factor;
+                try
+                {
+                    factor = Convert.ToInt16(txtFactor.Text);
+                }
+                catch (Exception ex)
+                {
+                    System.Windows.Forms.MessageBox.Show(ex.ToString());
+                    return;
+                }
 
                 // Weighted U-matrix colouring uses the induced heights as weights, so they are
                 // rebuilt with the current factor first.
@@ -549,8 +557,17 @@ namespace SOMComponets.Forms
             }
             else if(temp == highType.SMOOTHVORONOIINDUCEDNET)
             {
-                    // This branch has no try, so a bad factor propagates out of the handler.
-                    int factor = Convert.ToInt16(txtFactor.Text);
+                    // A bad factor is reported in a message box and the view is left as it was.
+                    int factor;
+                    try
+                    {
+                        factor = Convert.ToInt16(txtFactor.Text);
+                    }
+                    catch (Exception ex)
+                    {
+                        System.Windows.Forms.MessageBox.Show(ex.ToString());
+                        return;
+                    }
                     makeHighVoronoiMAtrix(vi.L, 1);
                     makeSmoothHighVI(factor);
                     garderelUserControlMapa1.setHighMatriz(inducedSmoothHigh);
