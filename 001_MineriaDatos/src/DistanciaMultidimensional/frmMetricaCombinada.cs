@@ -398,12 +398,14 @@ namespace MineriaDatos.DistanciaMultidimensional
             // frmMetricaCombinada_Closing, which can still cancel it; the dialog then stays open
             // with its lists as they were.
             this.Close();
+            if (this.DialogResult != DialogResult.OK)
+                return;
             // When checked, discrete metrics are moved out of metricasSeleccionadas into
             // metricasDiscretasSelecc so they can be scaled separately. The Clear stops a reopened
             // combination from listing them twice; unchecked, none is kept apart.
-            if (checkBoxDis.Checked && this.DialogResult == DialogResult.OK)
+            metricasDiscretasSelecc.Clear();
+            if (checkBoxDis.Checked)
             {
-                metricasDiscretasSelecc.Clear();
                 for (int i = 0; i < metricasSeleccionadas.Count; i++)
                 {
                     if (((DistanciaYComponentes)metricasSeleccionadas[i]).NombreDistancia.Equals("Discreta"))
@@ -418,8 +420,6 @@ namespace MineriaDatos.DistanciaMultidimensional
                     metricasSeleccionadas.Remove(metricasDiscretasSelecc[i]);
                 }
             }
-            else if (this.DialogResult == DialogResult.OK)
-                metricasDiscretasSelecc.Clear();
         }
 
         private void btnCancelar_Click_1(object sender, EventArgs e)

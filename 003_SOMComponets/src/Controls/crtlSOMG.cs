@@ -453,20 +453,21 @@ namespace SOMComponets.Controls
                 {
                     preparTrain(true);
 
-                    Thread trThred;
+                    ThreadStart entrena;
 
-                    // As in train(), the maps are induced again once the training ends.
                     if (progresiveToolStripMenuItem.Checked)
                     {
-                        trThred = new Thread(delegate() { somTrainer.trainShowingProgessivelyComponents(); mapas = new Mapas(garderelUserControl.net, garderelUserControl.net.somParameters.distanciaMD); });
+                        entrena = somTrainer.trainShowingProgessivelyComponents;
                     }
                     else
                     {
                         // On a background thread the trainer runs trainWithOutDraw, unless
                         // progressive drawing is checked. In that case it runs
                         // trainShowingProgessivelyComponents.
-                        trThred = new Thread(delegate() { somTrainer.trainWithOutDraw(); mapas = new Mapas(garderelUserControl.net, garderelUserControl.net.somParameters.distanciaMD); });
+                        entrena = somTrainer.trainWithOutDraw;
                     }
+                    // As in train(), the maps are induced again once the training ends.
+                    Thread trThred = new Thread(delegate() { entrena(); mapas = new Mapas(garderelUserControl.net, garderelUserControl.net.somParameters.distanciaMD); });
                     trThred.Start();
                     // This spins until the training thread reports alive, so the caller only
                     // returns once the thread has started. The UI thread is not blocked for the

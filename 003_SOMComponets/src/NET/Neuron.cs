@@ -468,29 +468,11 @@ namespace SOMComponets.NET
         {
             System.Threading.Thread.Sleep(10);
             Random rand = new Random(getSeed(seed));
-            // Lengths 1, 2 and 3 are filled one by one; other lengths take the same draw in a loop.
-            if (w.Length == 2)
+            for (int i = 0; i < w.Length; i++)
             {
                 // Next((int)size) gives 0..size-1 after truncation, so with size 10 the values run
                 // from -5 to 4.
-                w[0] = rand.Next((int)size) - ((size) / 2);
-                w[1] = rand.Next((int)size) - ((size) / 2);
-            }
-            else if (w.Length == 3)
-            {
-                w[0] = rand.Next((int)size) - ((size) / 2);
-                w[1] = rand.Next((int)size) - ((size) / 2);
-                w[2] = rand.Next((int)size) - ((size) / 2);
-            }
-            else if (w.Length == 1)
-            {
-                w[0] = rand.Next((int)size) - ((size) / 2);
-
-            }
-            else
-            {
-                for (int i = 0; i < w.Length; i++)
-                    w[i] = rand.Next((int)size) - ((size) / 2);
+                w[i] = rand.Next((int)size) - ((size) / 2);
             }
 
         }
